@@ -686,7 +686,7 @@ namespace MelriTec
 
                 // ShortHop units get baud, sequence, quiet time, terminal time, startup delay and
                 // RPM. Every other type gets SP, HEAD, GS and RM instead.
-                if (SHSettings.Type == ShortHopType.ShortHop) //SH only commands.
+                if (SHSettings.Type == 0) //SH only commands.
                 {
                     checkingDone = false;
                     errorCounter = 0;

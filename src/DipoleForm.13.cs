@@ -12,7 +12,6 @@ namespace MelriTec
     {
         //Mode is deprecated. only using this to keep same logic flow to not break any valid configs
         //Mode will be always be Dipole, and ShortHop will be separate mode
-        enum ComMode { Dipole, ShortHopStandard, ShortHop485 };    
 
         #region "New Commands: For Dipole LE, Long antennas, and mini Dipoles controller functionalities"
 

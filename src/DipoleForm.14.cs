@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace MelriTec
 {
-    public class DipoleForm : Form
+    public partial class DipoleForm : Form
     {
         private void saveConfigToolStripMenuItem_Click(System.Object sender, EventArgs e)
         {
@@ -36,7 +36,7 @@ namespace MelriTec
 
                 // When no device has been identified yet, the mode is guessed from the version
                 // text so that a matching section is written.
-                if (Mode == ComMode.None)
+                if (Mode == ComMode.NotSet)
                 {
                     // "Dipole" is checked first, so text containing both words is treated as
                     // Dipole.

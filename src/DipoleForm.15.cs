@@ -7,15 +7,10 @@ using System.Threading;
 using System.IO;
 using System.IO.Ports;
 #region MagMod
-using MagMod;
 #endregion
 #region DynaNet
-using DynaNet_DEL;
-using DynaNet_DEL.DynaNet_Classes;
 #endregion
-using System.Windows.Threading;
 using System.Resources;
-using FTDI_Library;
 using System.Linq;
 using System.Security.Permissions;
 

@@ -17,7 +17,6 @@ namespace MelriTec
 
     public partial class DipoleForm : Form
     {
-        private enum ComMode { Dipole, RawPulser, Pulser, RotaryPulser };	// What kind of EM found?
 
         /// <summary>
         /// loadDefaultConfigToolStripMenuItem_Click     - confirms user reset request

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Logger;
-using SmartSet.Configuration;
 
 namespace MelriTec
 {

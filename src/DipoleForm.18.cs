@@ -8,7 +8,6 @@ using System.Threading;
 using System.IO;
 
 using System.Security.Cryptography;
-using Com.Abundant;
 
 namespace MelriTec
 {

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.IO.Ports;
 using System.Windows.Forms;
 
-using Router;
 using System.Drawing;
 
 namespace MelriTec

@@ -126,37 +126,12 @@ namespace MelriTec
         /// </summary>
         private ShortHopSettings SHSettings = new ShortHopSettings();
 
-        /// <summary>
-        /// Container for all of the Short-Hop settings.
-        /// </summary>
-        private struct ShortHopSettings
-        {        
-            /// <summary>
-            /// ShortHop Duty cycle, in milliseconds.
-            /// </summary>
-            public uint RollingMemoryDelay;        
-    
-            /// <summary>
-            /// Dipole Transmission Duty Cycle, in seconds
-            /// </summary>
-            public int TxPeriod;
-        }
-
         #endregion
 
         #region GSettings
 
         private GeneratorSettings GSettings = new GeneratorSettings();
 
-        private struct GeneratorSettings
-        {
-            /// <summary>
-            /// Sampling interval for the generator's sensing setup.
-            /// </summary>
-            public uint SampleInterval;
-            public int RestartAngle;
-            public int UseAngle;
-        }
 
 
         

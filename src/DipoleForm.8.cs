@@ -3,13 +3,21 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Threading;
-using DRAVETIA.Dipole;
 using System.Timers;
 
 namespace MelriTec
 {
     public partial class DipoleForm : Form
     {
+        /// <summary>
+        /// Log download worker. No file holds the tool's log-dump command or its record layout,
+        /// and the Log Download menu that starts this is hidden, so it sends nothing and gathers
+        /// nothing.
+        /// </summary>
+        void LSFileDownloader_DoWork(object sender, DoWorkEventArgs e)
+        {
+        }
+
         /// <summary>
         /// Runs on the UI thread once the log download worker ends. It fills the battery energy
         /// boxes from the starting amp-hours, the voltages and the joules used that were gathered

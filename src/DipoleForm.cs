@@ -524,7 +524,6 @@ namespace MelriTec
         /// The fields from here down are not set by any initializer. Until assigned, bools are
         /// false, ints are 0, doubles are 0.0, and strings and object references are null.
         /// </summary>
-        private EMDipoleConfig EmDipole;
         private PacketType SelectedPacket;
         private ComMode Mode;
         private bool DipoleDetected;

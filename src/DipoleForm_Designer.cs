@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
-using MelriTec.Classes;
 using MelriTec.Properties;
 
 namespace MelriTec

@@ -56,6 +56,7 @@ namespace MelriTec
         public enum OverlayType
         {
             Unassigned = 0,
+            Blank = Unassigned,
             Sequence = 1,
             Packet = 2
         }

@@ -6,6 +6,11 @@ using System.Windows.Forms;
 
 namespace MelriTec
 {
+    /// <summary>
+    /// Hands a whole command string from the calibration form to the main form.
+    /// </summary>
+    public delegate void InterFormCommunicationDelegate(string command);
+
     //----------------------------------------------------------------------
     public class PressureCalibrationForm : Form
     {

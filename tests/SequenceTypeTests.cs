@@ -1,0 +1,30 @@
+using Xunit;
+
+namespace MelriTec.Tests
+{
+    public class SequenceTypeTests
+    {
+        // Both definition classes classify a sequence by its first code; the pulser one names the
+        // kinds through SequenceType, the dipole one returns the bare numbers.
+        [Theory]
+        [InlineData(new object[] { "07", "A5" }, SequenceType.Default_Recording)]
+        [InlineData(new object[] { "0B", "A5", "08" }, SequenceType.Start_and_Recording)]
+        [InlineData(new object[] { "0B", "A5", "08", "A4", "04", "C1", "AC", "04", "C9", "A1", "A2" }, SequenceType.Extension)]
+        [InlineData(new object[] { "11", "A5" }, SequenceType.Turn_On_Recording)]
+        [InlineData(new object[] { "11", "A5", "08", "A4", "04", "C1", "AC", "04" }, SequenceType.Turn_On_Extension)]
+        [InlineData(new object[] { "10" }, SequenceType.Turn_Off)]
+        [InlineData(new object[] { "A5", "08" }, SequenceType.Default_Recording)]
+        public void PulserAndDipoleClassifySequencesAlike(object[] sequence, SequenceType expected)
+        {
+            Assert.Equal((int)expected, PulserSequenceDefinitions.GetBaseSequenceType(sequence));
+            Assert.Equal((int)expected, DipoleSequenceDefinitions.GetBaseSequenceType(sequence));
+        }
+
+        [Fact]
+        public void EmptySequenceHasNoType()
+        {
+            Assert.Equal(-1, PulserSequenceDefinitions.GetBaseSequenceType(new object[0]));
+            Assert.Equal(-1, DipoleSequenceDefinitions.GetBaseSequenceType(new object[0]));
+        }
+    }
+}
