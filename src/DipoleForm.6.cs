@@ -4829,9 +4829,9 @@ namespace MelriTec
                             catch (Exception)
                             {
                             }
-                            // Converts seconds to h:m:s without padding. For example, 3725 gives
-                            // "1:2:5". If parsing fails, the previous iTemp is used.
-                            StartRotation = string.Format("{0:d}:{1:d}:{2:d}", iTemp / 3600, (iTemp % 3600) / 60, ((iTemp % 3600) % 60));
+                            // Converts seconds to hh:mm:ss, the pickers' format. For example, 3725
+                            // gives "01:02:05". If parsing fails, the previous iTemp is used.
+                            StartRotation = string.Format("{0:d2}:{1:d2}:{2:d2}", iTemp / 3600, (iTemp % 3600) / 60, ((iTemp % 3600) % 60));
                             index += 1;
                         }
                         else if (sReadSplit[index].Contains("Minimum Stop Rotation Time"))
@@ -4844,7 +4844,7 @@ namespace MelriTec
                             catch (Exception)
                             {
                             }
-                            StopRotation = string.Format("{0:d}:{1:d}:{2:d}", iTemp / 3600, (iTemp % 3600) / 60, ((iTemp % 3600) % 60));
+                            StopRotation = string.Format("{0:d2}:{1:d2}:{2:d2}", iTemp / 3600, (iTemp % 3600) / 60, ((iTemp % 3600) % 60));
                             index = sReadSplit.Length;
                         }
                         else

@@ -20,7 +20,7 @@ namespace MelriTec.Tests
     /// </summary>
     public sealed class Session : IDisposable
     {
-        public static readonly string Dir = Path.Combine(Path.GetTempPath(), "melritec-tests");
+        public static readonly string Dir = Environment.GetEnvironmentVariable("MELRITEC_TEST_DIR") ?? Path.Combine(Path.GetTempPath(), "melritec-tests");
         public readonly List<string> Dialogs = new List<string>();
         public Func<string, DialogResult> Answer = text => DialogResult.Yes;
         /// <summary>The path that the next Open or Save dialog takes; null cancels it.</summary>
@@ -40,6 +40,7 @@ namespace MelriTec.Tests
         {
             Control pump = null;
             var ready = new ManualResetEvent(false);
+            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
             var ui = new Thread(() =>
             {
                 pump = new Control();
@@ -47,6 +48,7 @@ namespace MelriTec.Tests
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) => current?.AnswerDialogs();
                 timer.Start();
+                Application.ThreadException += (s, e) => { lock (current.Dialogs) current.Dialogs.Add("EXCEPTION: " + e.Exception); };
                 ready.Set();
                 Application.Run();
             });
