@@ -214,7 +214,8 @@ namespace MelriTec
                 BatterySwitching = BatterySwitchingTextBox.Text;
                 BatteryShutdown = BatteryShutdownTextBox.Text;
 
-                TransmitTimeout = TransmitTimeoutPicker.Text;
+                // From Value: a picker's Text stays empty until its tab has been shown.
+                TransmitTimeout = TransmitTimeoutPicker.Value.ToString("HH:mm:ss");
             }
 
             else

@@ -134,12 +134,15 @@ namespace MelriTec.Tests
             Ui(() => typeof(DipoleForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(Form, value));
         }
 
-        /// <summary>Clicks a menu item, button or other control by its field name, as a user does.</summary>
+        /// <summary>Clicks a menu item, button or other control by its field name, as a user does: on its tab.</summary>
         public void Click(string control)
         {
             object c = Get<object>(control);
             Form.BeginInvoke((Action)(() =>
             {
+                for (Control p = c as Control; p != null; p = p.Parent)
+                    if (p is TabPage page && page.Parent is TabControl tabs)
+                        tabs.SelectedTab = page;
                 if (c is ToolStripItem item) item.PerformClick();
                 else if (c is Button button) button.PerformClick();
                 else if (c is RadioButton radio) radio.Checked = true;

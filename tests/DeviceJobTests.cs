@@ -1,0 +1,209 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MelriTec.Tests
+{
+    /// <summary>Dipole, Pulser and Rotary Pulser jobs, run from the menus, toolbar and tabs against the stand-in.</summary>
+    public class DeviceJobTests
+    {
+        private static void Collect(Session s)
+        {
+            s.Click("loadConfigToolStripMenuItem1");
+            s.WaitIdle();
+        }
+
+        private static void Write(Session s)
+        {
+            s.Click("saveConfigToolStripMenuItem1");
+            s.WaitIdle();
+        }
+
+        /// <summary>Raises a control's Click as its wiring does, for buttons in the panel the designer hides.</summary>
+        private static void Raise(Session s, string control)
+        {
+            s.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(s.Get<Control>(control), new object[] { EventArgs.Empty }));
+            s.WaitIdle();
+        }
+
+        [Theory]
+        [InlineData("Dipole", "")]
+        [InlineData("Pulser", "")]
+        [InlineData("RotaryPulser", "")]
+        [InlineData("Dipole", "old")]
+        [InlineData("Pulser", "old")]
+        [InlineData("RotaryPulser", "old")]
+        public void CollectAllConfigurationFillsTheTabs(string kind, string option)
+        {
+            using (var s = new Session(kind, option))
+            {
+                Collect(s);
+                var held = s.Held;
+                Assert.Empty(s.Dialogs);
+                Assert.StartsWith("Current configuration displayed.", s.Status);
+                Assert.Contains("Time Set to: " + held["CK"], s.Status);
+                Assert.Contains(kind == "Dipole" ? "EM Dipole" : "Pulser", s.Text("VersionTextBox"));
+                Assert.Equal(held["AVG"], s.Text("GammaAveragingTimeTextBox"));
+                Assert.Equal(held["SPR"], s.Text("SurveyPacketRepeatCountComboBox"));
+                Assert.Equal("28.5", s.Text("Battery1vTextBox"));
+                Assert.Equal(held["LOGUSED"], s.Text("LogRecordsUsedBox").Trim());
+                Assert.Equal("00:01:00", s.Text("StartRotationTimeDateTime"));
+                if (kind == "Dipole")
+                {
+                    Assert.Equal(held["RC"], s.Text("RigCodeComboBox"));
+                    Assert.Equal(held["CDF"], s.Text("FreqComboBox"));
+                }
+                else
+                    Assert.Equal(held["TSAM"], s.Text("SurveySampleDelayTime"));
+                Assert.Contains(s.Ui(() => s.Get<TabControl>("tabControl1").TabPages.Cast<TabPage>().Select(p => p.Name).ToList()), n => n == "tabTerminal");
+            }
+        }
+
+        [Theory]
+        [InlineData("Dipole", "")]
+        [InlineData("Dipole", "noset")]
+        [InlineData("Pulser", "")]
+        [InlineData("Pulser", "noset")]
+        public void WriteAllConfigurationThenCollectShowsTheWrittenValues(string kind, string option)
+        {
+            using (var s = new Session(kind, option))
+            {
+                Collect(s);
+                s.SetText("GammaAveragingTimeTextBox", "20");
+                s.SetText(kind == "Dipole" ? "RigCodeComboBox" : "SurveySampleDelayTime", "7");
+                Write(s);
+                var held = s.Held;
+                Assert.Empty(s.Dialogs);
+                Assert.StartsWith("Download complete.", s.Status);
+                Assert.Equal("20", held["AVG"]);
+                Assert.Equal("7", held[kind == "Dipole" ? "RC" : "TSAM"]);
+                Assert.Equal("02:00:00", held["TT"]);
+                s.SetText("GammaAveragingTimeTextBox", "");
+                Collect(s);
+                Assert.Equal("20", s.Text("GammaAveragingTimeTextBox"));
+                Assert.Equal("7", s.Text(kind == "Dipole" ? "RigCodeComboBox" : "SurveySampleDelayTime"));
+            }
+        }
+
+        [Fact]
+        public void CustomPacketsAloneAreWrittenAndCollected()
+        {
+            using (var s = new Session("Dipole"))
+            {
+                Collect(s);
+                s.Ui(() =>
+                {
+                    s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabCustomPackets2");
+                    s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 0;
+                    s.Get<RadioButton>("SurveyButton").Checked = true;
+                    s.Get<ListBox>("AvailableFieldsBox").SelectedIndex = 3;
+                });
+                string added = s.Ui(() => s.Get<ListBox>("AvailableFieldsBox").SelectedItem.ToString());
+                s.Click("AddFieldButton");
+                Func<string> survey = () => s.Ui(() => string.Join(",", s.Get<ListBox>("SurveyPacketBox").Items.Cast<object>()));
+                string edited = survey();
+                Assert.Contains(added, edited);
+                s.Click("writeOnlyOverlaysToolStripMenuItem");
+                s.WaitIdle();
+                Assert.Equal("P0", s.Held["OLA"]);
+                s.Click("RestoreToDefaultButton");
+                s.Ui(() => s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 0);
+                Assert.DoesNotContain(added, survey());
+                s.Click("collectOnlyOverlaysToolStripMenuItem");
+                s.WaitIdle();
+                s.Ui(() => { s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 1; s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 0; });
+                Assert.Equal(edited, survey());
+                Assert.Empty(s.Dialogs);
+            }
+        }
+
+        [Theory]
+        [InlineData("loadDefaultConfigToolStripMenuItem", "Current configuration displayed.", "RC", "12")]
+        [InlineData("syncTimeToolStripMenuItem", "Device Time Set to:", "CK", null)]
+        [InlineData("eraseLogButton", "Device Log has been erased.", "LOGUSED", "0")]
+        [InlineData("startTransmissionButton", "Device Transmission has started.", "SENDING", "ON")]
+        [InlineData("StopTransmissionButton", "Device is now paused.", "SENDING", "OFF")]
+        [InlineData("startTimersButton", "Device Timers Started.", "TIMERS", "ON")]
+        [InlineData("stopTimersButton", "Timers have been stopped.", "TIMERS", "OFF")]
+        [InlineData("turnOnWSRButton", "WSR is now on.", "WSR", "1")]
+        [InlineData("turnOffWSRButton", "WSR is now off.", "WSR", "0")]
+        [InlineData("lowPowerButton", "Device is now in a low power state.", "TT", "OFF")]
+        public void DipoleCommandReachesTheTool(string control, string status, string key, string value)
+        {
+            using (var s = new Session("Dipole"))
+            {
+                // Each job first finds the opposite state, so the change is the job's own.
+                s.Ui(() => s.Get<DateTimePicker>("StartupDelayDateTime").Value = new DateTime(2020, 1, 1, 0, 5, 0));
+                if (control == "loadDefaultConfigToolStripMenuItem") { s.SetText("RigCodeComboBox", "3"); Write(s); }
+                if (control == "StopTransmissionButton" || control == "stopTimersButton" || control == "turnOffWSRButton")
+                    s.Click(control.Replace("Stop", "start").Replace("stop", "start").Replace("Off", "On"));
+                s.WaitIdle();
+                s.Dialogs.Clear();
+                string before = s.Held[key];
+                s.Click(control);
+                s.WaitIdle();
+                Assert.Contains(status, s.Status);
+                Assert.Equal(value ?? DateTime.Now.ToString("HH:mm"), value == null ? s.Held[key].Substring(0, 5) : s.Held[key]);
+                Assert.NotEqual(before, s.Held[key]);
+                Assert.All(s.Dialogs, d => Assert.DoesNotContain("EXCEPTION", d));
+            }
+        }
+
+        [Fact]
+        public void StartTimersWithNoStartupDelayIsRefused()
+        {
+            using (var s = new Session("Dipole"))
+            {
+                s.Ui(() => s.Get<DateTimePicker>("StartupDelayDateTime").Value = new DateTime(2020, 1, 1, 0, 0, 0));
+                s.Click("startTimersButton");
+                s.WaitIdle();
+                Assert.Single(s.Dialogs);
+                Assert.Equal("OFF", s.Held["TIMERS"]);
+            }
+        }
+
+        [Fact]
+        public void RotaryPulserMotorHomingJogAndMode()
+        {
+            using (var s = new Session("RotaryPulser"))
+            {
+                Collect(s);
+                Raise(s, "startHomingButton");
+                Assert.Equal(s.Held["MOPEN"], s.Text("motorPosition"));
+                Raise(s, "nextHomingButton");
+                Assert.Equal("H", s.Held["MMODE"]);
+                int position = int.Parse(s.Text("motorPosition"));
+                Raise(s, "motorLeftButton");
+                Raise(s, "MotorSlowRightButton");
+                Assert.Equal((position - 90).ToString(), s.Held["MOPEN"]);
+                Raise(s, "motorRightButton");
+                Raise(s, "MotorSlowLeftButton");
+                Assert.Equal((position).ToString(), s.Text("motorPosition"));
+                Assert.Equal(position.ToString(), s.Held["MOPEN"]);
+                s.Ui(() => s.Get<ComboBox>("motorModeComboBox").SelectedIndex = 2);
+                s.WaitIdle();
+                Assert.Equal(s.Ui(() => s.Get<ComboBox>("motorModeComboBox").Text.Substring(0, 1)), s.Held["MMODE"]);
+                Assert.Empty(s.Dialogs);
+            }
+        }
+
+        [Fact]
+        public void TerminalSendsKeysAndShowsReplies()
+        {
+            using (var s = new Session("Dipole"))
+            {
+                s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabTerminal"));
+                var box = s.Get<RichTextBox>("TerminalTextBox");
+                foreach (char key in "TV?\r")
+                    s.Ui(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyPressEventArgs(key) }));
+                for (int i = 0; i < 50 && !s.Ui(() => box.Text).Contains(">"); i++)
+                    Thread.Sleep(100);
+                Assert.Contains("Text Version: " + s.Held["TV"], s.Ui(() => box.Text));
+                Assert.Empty(s.Dialogs);
+            }
+        }
+    }
+}
