@@ -84,7 +84,9 @@ namespace MelriTec.Tests
                 s.WaitIdle();
                 Assert.Equal("Both 12.5 600 4800 45", string.Join(" ", s.Text("SHBatteryInUseComboBox"), s.Text("SHBatteryThresholdTextBox"), s.Text("SHLogDelayTextBox"),
                     s.Text("SHNetBaudComboBox"), s.Text("SHRotationThresholdTextBox")));
-                Assert.Equal(kind == "ShortHop" ? "E - 10 Hz / 5.7143 Baud" : "02:45:00", s.Text(kind == "ShortHop" ? "SHFreqBaudComboBox" : "SHPauseTimePicker"));
+                Assert.Equal(kind == "ShortHop" ? "E - 10 Hz / 5.7143 Baud|3 - Test|12:30:00|00:20:00|01:15:00" : "02:45:00|2.5",
+                    kind == "ShortHop" ? string.Join("|", s.Text("SHFreqBaudComboBox"), s.Text("SHTransmitSeqComboBox"), s.Text("SHQuietTimePicker"), s.Text("SHTerminalTimePicker"), s.Text("SHStartupTimePicker"))
+                        : s.Text("SHPauseTimePicker") + "|" + s.Text("SHGammaScalingTextBox"));
             }
         }
 
