@@ -519,7 +519,7 @@ namespace MelriTec
                     Output = string.Format(Output,
                         SurveySendDelayTime.Text,
                         SurveySampleDelayTime.Text,
-                        EncodingStateComboBox.Text,
+                        PulserBaudRateComboBox.Text,
                         motorModeComboBox.Text,
                         motorHomingDutyCycle.Text,
                         motorGain.Text,
@@ -552,16 +552,17 @@ namespace MelriTec
                     Output = string.Format("Short Hop Version:{0} \r\n\r\n", SHSettings.Version);
                     OutFile.Write(Output);
 
-                    // Type 0 writes the link timing fields. Any other type writes the serial
-                    // number, head and gamma scaling instead.
+                    // Baud and sequence are written for every type, because loading the file
+                    // shows them again. Type 0 then writes the link timing fields. Any other
+                    // type writes the serial number, head and gamma scaling instead.
+                    Output = string.Format("Short Hop Baud:{0} \r\n\r\n", SHSettings.ShortHopBaud);
+                    OutFile.Write(Output);
+
+                    Output = string.Format("Short Hop Sequence:{0} \r\n\r\n", SHSettings.Sequence);
+                    OutFile.Write(Output);
+
                     if (SHSettings.Type == 0)
                     {
-                        Output = string.Format("Short Hop Baud:{0} \r\n\r\n", SHSettings.ShortHopBaud);
-                        OutFile.Write(Output);
-
-                        Output = string.Format("Short Hop Sequence:{0} \r\n\r\n", SHSettings.Sequence);
-                        OutFile.Write(Output);
-
                         Output = string.Format("Short Hop Quiet Time:{0} \r\n\r\n", SHSettings.QuietTime);
                         OutFile.Write(Output);
 

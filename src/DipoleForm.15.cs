@@ -61,11 +61,13 @@ namespace MelriTec
                         if (configFileLine.Contains("Short Hop Standard Configuration File"))
                         {
                             Mode = ComMode.ShortHopStandard;
+                            SHSettings.Type = 0;
                             ChangeDisplay();
                         }
                         else if (configFileLine.Contains("Short Hop 485 Configuration File"))
                         {
                             Mode = ComMode.ShortHop485;
+                            SHSettings.Type = 1;
                             ChangeDisplay();
                         }
 
@@ -76,13 +78,14 @@ namespace MelriTec
                         {
                             do
                             {
-                                words = configFileLine.Split(delimiterChars);
+                                // The line is trimmed so that the space the writer leaves after a
+                                // value does not reach the date and time pickers.
+                                words = configFileLine.Trim().Split(delimiterChars);
                                 if (words.Length > 1)
                                 {
                                     // Matching uses Contains, so a key that contains another key
-                                    // also matches it. For example "Short Hop Pressure 1 Offset"
-                                    // also sets Pressure1, and Pressure1Offset then overwrites it
-                                    // with the same value.
+                                    // also matches it. The pressure keys therefore include the ':'
+                                    // so that the Offset and Scale lines do not match them.
                                     if (configFileLine.Contains("Short Hop Date"))
                                     {
                                         // A date split on '/' and ':' gives exactly four words
@@ -105,6 +108,18 @@ namespace MelriTec
                                     if (configFileLine.Contains("Short Hop Version"))
                                     {
                                         SHSettings.Version = words[1];
+                                    }
+                                    if (configFileLine.Contains("Short Hop Serial Number"))
+                                    {
+                                        SHSettings.SerialNumber = words[1];
+                                    }
+                                    if (configFileLine.Contains("Short Hop Head"))
+                                    {
+                                        SHSettings.Head = Convert.ToInt32(words[1]);
+                                    }
+                                    if (configFileLine.Contains("Short Hop Gamma Scaling"))
+                                    {
+                                        SHSettings.GammScalingFactor = words[1];
                                     }
                                     if (configFileLine.Contains("Short Hop Baud"))
                                     {
@@ -175,11 +190,11 @@ namespace MelriTec
                                     {
                                         SHSettings.BatteryThreshold = words[1];
                                     }
-                                    if (configFileLine.Contains("Short Hop Pressure 1"))
+                                    if (configFileLine.Contains("Short Hop Pressure 1:"))
                                     {
                                         SHSettings.Pressure1 = words[1];
                                     }
-                                    if (configFileLine.Contains("Short Hop Pressure 2"))
+                                    if (configFileLine.Contains("Short Hop Pressure 2:"))
                                     {
                                         SHSettings.Pressure2 = words[1];
                                     }
@@ -384,8 +399,9 @@ namespace MelriTec
                     {
                         while (configFileLine != null)
                         {
-                            
-                            words = configFileLine.Split(delimiterChars);
+                            // Trimmed as in the Short Hop loop, so a time such as "Log Delay: 00:02:00 "
+                            // reaches its picker without the trailing space.
+                            words = configFileLine.Trim().Split(delimiterChars);
                             if (words.Length > 1)
                             {
                                 // Lines whose value part is empty, such as a section heading
@@ -446,6 +462,10 @@ namespace MelriTec
                                     else if (configFileLine.Contains("Rig Code"))
                                     {
                                         RigCode = words[1];
+                                    }
+                                    else if (configFileLine.Contains("Radio Modem Version"))
+                                    {
+                                        RadioModemVersion = words[1];
                                     }
                                     else if (configFileLine.Contains("Mud Version"))
                                     {
@@ -534,7 +554,7 @@ namespace MelriTec
                                     {
 
                                         // Pulser files state the encoding rate in words[2], such
-                                        // as "0.625" or "0.75". Other tools state a name in
+                                        // as "0.625", "0.75" or "1.5". Other tools state a name in
                                         // words[1]. Any other value leaves EncodingState
                                         // unchanged. Mode must already have been set by the
                                         // Version line.
@@ -544,6 +564,8 @@ namespace MelriTec
                                                 EncodingState = 2;
                                             else if (words[2].Contains("0.75"))
                                                 EncodingState = 1;
+                                            else if (words[2].Contains("1.5"))
+                                                EncodingState = 3;
                                         }
                                         else
                                         {
@@ -720,6 +742,7 @@ namespace MelriTec
                                     else if (configFileLine.Contains("Toolface Source"))
                                     {
                                         ToolfaceSourceComboBox.Text = words[1];
+                                        ToolfaceSource = ToolfaceSourceComboBox.SelectedIndex;
                                     }
                                     else if (configFileLine.Contains("DI Error Count") || configFileLine.Contains("Error Count"))
                                     {
