@@ -140,10 +140,15 @@ namespace MelriTec.Tests
             object c = Get<object>(control);
             Form.BeginInvoke((Action)(() =>
             {
-                if (c is ToolStripItem item) item.PerformClick();
-                else if (c is Button button) button.PerformClick();
-                else if (c is RadioButton radio) radio.Checked = true;
-                else throw new ArgumentException(control);
+                // Mono keeps an exception thrown by a BeginInvoke delegate for EndInvoke, so it is recorded here.
+                try
+                {
+                    if (c is ToolStripItem item) item.PerformClick();
+                    else if (c is Button button) button.PerformClick();
+                    else if (c is RadioButton radio) radio.Checked = true;
+                    else throw new ArgumentException(control);
+                }
+                catch (Exception e) { lock (Dialogs) Dialogs.Add("EXCEPTION: " + e); }
             }));
             Thread.Sleep(300);
         }
