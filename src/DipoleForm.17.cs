@@ -423,7 +423,7 @@ namespace MelriTec
                     GammaErrorCountTextBox.Visible = true;
                     IgnoreGammaErrorsCheckBox.Visible = true;
                     GammaErrorCountBox.Visible = false;
-                    if (GammaErrorCount.Contains(":"))
+                    if (GammaErrorCount != null && GammaErrorCount.Contains(":"))
                         GammaErrorCountTextBox.Text = GammaErrorCount;
                     else
                     {
