@@ -25,6 +25,8 @@ namespace MelriTec.Tests
         public Func<string, DialogResult> Answer = text => DialogResult.Yes;
         /// <summary>The path that the next Open or Save dialog takes; null cancels it.</summary>
         public string FilePath;
+        /// <summary>Called once, on the UI thread, for any other form that opens beside the main window.</summary>
+        public Action<Form> OnDialog;
         public DipoleForm Form;
         public string StateFile;
         private Process socat;
@@ -187,6 +189,12 @@ namespace MelriTec.Tests
                     FilePath = null;
                     all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path ?? "";
                     all.OfType<Button>().First(b => path == null ? b.Text == "Cancel" : (b.Text == "Save" || b.Text == "Open")).PerformClick();
+                    continue;
+                }
+                if (f.Visible && f != Form && f.Tag as string != "answered" && !f.GetType().FullName.Contains("MessageBox") && f.GetType().Name != "DialogForm" && OnDialog != null)
+                {
+                    f.Tag = "answered";
+                    OnDialog(f);
                     continue;
                 }
                 if (!f.GetType().FullName.Contains("MessageBox") || f.Tag as string == "answered") continue;

@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MelriTec.Tests
+{
+    /// <summary>Jobs that need no tool: config files, the Custom Packets tab, the battery report, tooltips, About, Connection Settings.</summary>
+    public class LocalJobTests
+    {
+        private static IEnumerable<Control> Flatten(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Flatten(x)));
+        }
+
+        private static string NewFile(string name)
+        {
+            string path = Path.Combine(Session.Dir, name);
+            File.Delete(path);
+            return path;
+        }
+
+        private static void Save(Session s, string path)
+        {
+            s.FilePath = path;
+            s.Click("SaveConfigButton");
+            s.WaitIdle();
+            Assert.True(File.Exists(path), "no file written");
+        }
+
+        private static void Load(Session s, string path, string item = "LoadConfigButton")
+        {
+            s.FilePath = path;
+            s.Click(item);
+            s.WaitIdle();
+        }
+
+        /// <summary>The file's lines without the header, whose time differs between saves.</summary>
+        private static string[] Body(string path)
+        {
+            return File.ReadAllLines(path).Skip(1).Select(l => System.Text.RegularExpressions.Regex.Replace(l, @"\s+", " ")).ToArray();
+        }
+
+        private static void AssertSameBody(string expected, string actual)
+        {
+            string[] a = Body(expected), b = Body(actual);
+            var differ = Enumerable.Range(0, Math.Max(a.Length, b.Length))
+                .Where(i => i >= a.Length || i >= b.Length || a[i] != b[i])
+                .Select(i => (i < a.Length ? a[i] : "") + " -> " + (i < b.Length ? b[i] : "")).ToList();
+            Assert.True(differ.Count == 0, string.Join("\n", differ));
+        }
+
+        // Job 1: settings collected from each kind of tool, saved from the toolbar, load back from File into a
+        // window that detected another kind, with that kind's tabs, and a second save writes the same file.
+        [Theory]
+        [InlineData("Dipole", "ShortHop", "Dipole", "EM Dipole Configuration File")]
+        [InlineData("Pulser", "Dipole", "Pulser", "Pulser Configuration File")]
+        [InlineData("ShortHop", "Dipole", "ShortHopStandard", "Short Hop Standard Configuration File")]
+        [InlineData("ShortHop485", "Silent", "ShortHop485", "Short Hop 485 Configuration File")]
+        public void SavedFileLoadsBackIntoTheSameSettingsAndKind(string kind, string other, string mode, string header)
+        {
+            string first = NewFile("first-" + kind + ".cfg"), second = NewFile("second-" + kind + ".cfg");
+            string tabs;
+            using (var s = new Session(kind))
+            {
+                s.Click("loadConfigToolStripMenuItem1");
+                s.WaitIdle();
+                tabs = s.Ui(() => string.Join(",", s.Get<TabControl>("tabControl1").TabPages.Cast<TabPage>().Select(p => p.Name)));
+                Save(s, first);
+                Assert.Empty(s.Dialogs);
+            }
+            Assert.StartsWith(header, File.ReadLines(first).First());
+            using (var s = new Session(other))
+            {
+                s.Dialogs.Clear(); // a silent line reports its read timeout at start
+                Load(s, first, "loadConfigToolStripMenuItem");
+                Assert.Empty(s.Dialogs);
+                Assert.Equal(mode, s.Get<object>("Mode").ToString());
+                Assert.Equal(tabs, s.Ui(() => string.Join(",", s.Get<TabControl>("tabControl1").TabPages.Cast<TabPage>().Select(p => p.Name))));
+                Assert.True(s.Ui(() => s.Get<ToolStripMenuItem>("saveConfigToolStripMenuItem1").Enabled && s.Get<ToolStripButton>("SaveDipoleConfigButton").Enabled));
+                s.FilePath = second;
+                s.Click("saveConfigToolStripMenuItem");
+                s.WaitIdle();
+            }
+            string[] body = Body(first);
+            // The stand-in's 485 version holds a ':' and the loader keeps only the text before it (15.cs, Short Hop Version).
+            if (kind == "ShortHop485")
+                File.WriteAllLines(first, new[] { "" }.Concat(body.Select(l => l.StartsWith("Short Hop Version:") ? l.Substring(0, l.LastIndexOf(" build")) + " build 10 " : l)));
+            AssertSameBody(first, second);
+        }
+
+        // The save/load rules: each value a user sets is written and comes back into its control ("control=value;...").
+        [Theory]
+        [InlineData("Pulser", "EncodingStateComboBox=3: 1.5 Baud;PulserBaudRateComboBox=0.625;RadioModemTextBox=3.10;ToolfaceSourceComboBox=Directional Sensor Only;LogDelayDateTime=01:02:03")]
+        [InlineData("Pulser", "EncodingStateComboBox=2: 0.625 Baud;PulserBaudRateComboBox=0.75")]
+        [InlineData("Dipole", "EncodingStateComboBox=Chirp;ToolfaceSourceComboBox=Directional Sensor Only;LogDelayDateTime=01:02:03")]
+        [InlineData("ShortHop", "SHPressure1TextBox=21.5;SHPressure2TextBox=22.5;SHP1OffsetTextBox=0.7;SHP2ScalingTextBox=1.2;SHTimePicker=10:20:30;SHQuietTimePicker=00:03:00")]
+        [InlineData("ShortHop485", "SHSerialNumberTextBox=777;SHGammaScalingTextBox=2.5;SHHeadingDataComboBox=1;SHPressure1TextBox=21.5")]
+        public void EachSavedValueLoadsBack(string kind, string settings)
+        {
+            var values = settings.Split(';').Select(p => p.Split(new[] { '=' }, 2)).ToList();
+            string path = NewFile("rule-" + kind + ".cfg");
+            using (var s = new Session(kind))
+            {
+                s.Click("loadConfigToolStripMenuItem1");
+                s.WaitIdle();
+                s.Ui(() =>
+                {
+                    foreach (var v in values)
+                    {
+                        var c = s.Get<Control>(v[0]);
+                        if (c is ComboBox box && box.DropDownStyle == ComboBoxStyle.DropDownList)
+                            box.SelectedIndex = box.Items.IndexOf(v[1]) >= 0 ? box.Items.IndexOf(v[1]) : int.Parse(v[1]);
+                        else c.Text = v[1];
+                    }
+                });
+                string before = s.Ui(() => string.Join(";", values.Select(v => v[0] + "=" + s.Get<Control>(v[0]).Text)));
+                Save(s, path);
+                Load(s, path);
+                Assert.Empty(s.Dialogs);
+                Assert.Equal(before, s.Ui(() => string.Join(";", values.Select(v => v[0] + "=" + s.Get<Control>(v[0]).Text))));
+            }
+        }
+
+        // A harmless mistake: a file that is not a config file.
+        [Fact]
+        public void NonConfigFileGivesBadFileFormat()
+        {
+            string path = NewFile("notes.cfg");
+            File.WriteAllText(path, "");
+            using (var s = new Session("Dipole"))
+            {
+                Load(s, path);
+                Assert.StartsWith("Bad file format :: ", s.Dialogs.First());
+                Assert.DoesNotContain(s.Dialogs, d => d.StartsWith("EXCEPTION"));
+            }
+        }
+
+        // Jobs 2 and 3: packets edited on the Custom Packets tab go into the saved file; its overlay block loads
+        // into a fresh window through Load Only Custom Packets and Write Only Custom Packets sends it to the tool.
+        [Fact]
+        public void EditedPacketsSaveLoadAsCustomPacketsAndWrite()
+        {
+            string path = NewFile("packets.cfg");
+            using (var s = new Session("Dipole"))
+            {
+                s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabCustomPackets2"));
+                s.Ui(() => s.Get<ComboBox>("FreqComboBox").SelectedIndex = s.Get<ComboBox>("FreqComboBox").Items.IndexOf("4"));
+                s.Ui(() => s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 1);
+                Assert.Equal("Survey: Packet 4", s.Text("SurveyButton"));
+                s.Click("SlideButton");
+                string bits = s.Text("BitCount2"), fields = s.Text("FieldCount2");
+                Assert.Equal((int.Parse(bits) / 2.0).ToString("F2"), s.Text("TimeCount2"));
+                Assert.Equal("at 4Hz", s.Text("unitLabel2"));
+                s.Ui(() => { var a = s.Get<ListBox>("AvailableFieldsBox"); a.ClearSelected(); a.SetSelected(a.Items.IndexOf("Accelerometer Y (12-bit)"), true); });
+                s.Click("AddFieldButton");
+                Assert.Equal(int.Parse(fields) + 1, int.Parse(s.Text("FieldCount2")));
+                Assert.True(int.Parse(s.Text("BitCount2")) > int.Parse(bits));
+                Assert.Equal((int.Parse(s.Text("BitCount2")) / 2.0).ToString("F2"), s.Text("TimeCount2"));
+                Save(s, path);
+                Assert.Empty(s.Dialogs);
+            }
+            Assert.Contains("Override Packet: 8", File.ReadAllText(path));
+            using (var s = new Session("Dipole"))
+            {
+                Assert.False(s.Ui(() => s.Get<ToolStripMenuItem>("writeOnlyOverlaysToolStripMenuItem").Enabled));
+                Load(s, path, "loadOnlyOverlaysToolStripMenuItem");
+                Assert.Empty(s.Dialogs);
+                Assert.Contains("8", s.Text("CustomPacketLabel"));
+                Assert.True(s.Ui(() => s.Get<ToolStripMenuItem>("writeOnlyOverlaysToolStripMenuItem").Enabled));
+                s.Click("writeOnlyOverlaysToolStripMenuItem");
+                s.WaitIdle();
+                Assert.Empty(s.Dialogs);
+                Assert.Contains(s.Held, kv => kv.Key.StartsWith("OL") && kv.Value.Contains("8"));
+            }
+        }
+    }
+}
