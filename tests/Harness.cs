@@ -181,7 +181,8 @@ namespace MelriTec.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.GetType().Name == "DialogForm" && f.Visible && f.Tag as string != "answered")
+                if (f.GetType().Name == "DialogForm" && f.Visible && f.Tag as string != "answered"
+                    && Flatten(f).OfType<Button>().Any(b => b.Text == "Save" || b.Text == "Open"))
                 {
                     f.Tag = "answered";
                     var all = Flatten(f).ToList();
@@ -191,7 +192,7 @@ namespace MelriTec.Tests
                     all.OfType<Button>().First(b => path == null ? b.Text == "Cancel" : (b.Text == "Save" || b.Text == "Open")).PerformClick();
                     continue;
                 }
-                if (f.Visible && f != Form && f.Tag as string != "answered" && !f.GetType().FullName.Contains("MessageBox") && f.GetType().Name != "DialogForm" && OnDialog != null)
+                if (f.Visible && f != Form && f.Tag as string != "answered" && !f.GetType().FullName.Contains("MessageBox") && OnDialog != null)
                 {
                     f.Tag = "answered";
                     OnDialog(f);

@@ -176,5 +176,110 @@ namespace MelriTec.Tests
                 Assert.Contains(s.Held, kv => kv.Key.StartsWith("OL") && kv.Value.Contains("8"));
             }
         }
+    
+
+        private static void Press(Form f, params string[] texts)
+        {
+            Flatten(f).OfType<Button>().First(b => texts.Contains(b.Text.Replace("&", ""))).PerformClick();
+        }
+
+        // Job 4: Print Battery Statistics through the print dialog to the PDF printer; the page is the PrintPage handler's.
+        [Fact]
+        public void BatteryReportPrintsToThePdfPrinter()
+        {
+            string pdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            Directory.CreateDirectory(pdfDir);
+            var old = new HashSet<string>(Directory.GetFiles(pdfDir));
+            using (var s = new Session("Dipole"))
+            {
+                s.Click("loadConfigToolStripMenuItem1");
+                s.WaitIdle();
+                s.SetText("Bat1SerialNumberTextBox", "BAT-4711");
+                s.SetText("Bat2EndJoulesTextBox", "98765");
+                var seen = new List<string>();
+                s.OnDialog = f => { seen.Add(f.Text); Press(f, "OK", "Print"); };
+                // The button's group box is hidden in the designer (2.Designer.cs:830), so PerformClick does nothing;
+                // its Click event, joined to BatteryPrintStatsButton_Click, is raised directly.
+                Button button = s.Get<Button>("BatteryPrintStatsButton");
+                s.Form.BeginInvoke((Action)(() => typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty })));
+                s.WaitIdle();
+                Assert.Empty(s.Dialogs);
+                Assert.Single(seen);
+            }
+            string pdf = null;
+            for (int i = 0; i < 300 && pdf == null; i++, System.Threading.Thread.Sleep(100))
+                pdf = Directory.GetFiles(pdfDir).FirstOrDefault(f => !old.Contains(f) && new FileInfo(f).Length > 0);
+            Assert.True(pdf != null, "no PDF in " + pdfDir);
+            System.Threading.Thread.Sleep(500);
+            var text = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -")
+            { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd();
+            Assert.Contains("EM Dipole Battery Report", text);
+            Assert.Contains("Serial Number: BAT-4711", text);
+            Assert.Contains("End Joules: 98765", text);
+        }
+
+        // Job 5: the toolbar's tooltips button switches the form's tooltips and names the next action; Help > About.
+        [Fact]
+        public void TooltipsButtonTogglesAndAboutShowsTheVersion()
+        {
+            using (var s = new Session("Dipole"))
+            {
+                bool before = s.Ui(() => s.Get<ToolTip>("DipoleToolTip").Active);
+                s.Click("ActivateToolTipsButton");
+                Assert.Equal(!before, s.Ui(() => s.Get<ToolTip>("DipoleToolTip").Active));
+                Assert.Equal(before ? "Activate Tool Tips" : "Deactivate Tool Tips", s.Ui(() => s.Get<ToolStripButton>("ActivateToolTipsButton").ToolTipText));
+                s.Click("ActivateToolTipsButton");
+                Assert.Equal(before, s.Ui(() => s.Get<ToolTip>("DipoleToolTip").Active));
+
+                string about = null;
+                s.OnDialog = f => { about = f.Text + ": " + string.Join(" ", Flatten(f).OfType<Label>().Select(l => l.Text)); Press(f, "OK"); };
+                s.Click("aboutToolStripMenuItem");
+                for (int i = 0; i < 30 && about == null; i++) System.Threading.Thread.Sleep(100);
+                Assert.Matches(@"(?s)^About: .*Version \d+\.\d+", about);
+                Assert.Empty(s.Dialogs);
+            }
+        }
+
+        private static Action<Form> ComSettings(string port, string baud)
+        {
+            return f =>
+            {
+                var fields = f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                ((Control)fields.First(x => x.Name == "comPortBox").GetValue(f)).Text = port;
+                ((Control)fields.First(x => x.Name == "baudRateBox").GetValue(f)).Text = baud;
+                Press(f, "OK");
+            };
+        }
+
+        // Job 6: Tools > Connection Settings reopens the port named in the dialog and detects the tool on it.
+        [Fact]
+        public void ConnectionSettingsReopensThePortAndDetects()
+        {
+            using (var s = new Session("Dipole"))
+            {
+                s.StartTool("Pulser", "COM2");
+                s.OnDialog = ComSettings("2", "9600");
+                s.Click("connectionSettingsToolStripMenuItem");
+                s.WaitIdle();
+                Assert.Empty(s.Dialogs);
+                Assert.Equal("Pulser Detected.", s.Status);
+                Assert.Equal("COM2", s.Ui(() => s.Get<System.IO.Ports.SerialPort>("serialPort1").PortName));
+            }
+        }
+
+        // A harmless mistake: a baud rate that is not a number.
+        [Fact]
+        public void NonNumericBaudGivesTheHandlersErrorAndLeavesThePortClosed()
+        {
+            using (var s = new Session("Dipole"))
+            {
+                s.OnDialog = ComSettings("COM1", "fast");
+                s.Click("connectionSettingsToolStripMenuItem");
+                s.WaitIdle();
+                Assert.Single(s.Dialogs);
+                Assert.StartsWith("Error opening/writing to serial port :: ", s.Dialogs[0]);
+                Assert.False(s.Ui(() => s.Get<System.IO.Ports.SerialPort>("serialPort1").IsOpen));
+            }
+        }
     }
 }
