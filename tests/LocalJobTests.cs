@@ -138,7 +138,7 @@ namespace MelriTec.Tests
             }
         }
 
-        // Jobs 2 and 3: packets edited on the Custom Packets tab go into the saved file; its overlay block loads
+        // Jobs 2 and 3: packets edited on the Custom Packets tab (add, move, remove, Default) go into the saved file; its overlay block loads
         // into a fresh window through Load Only Custom Packets and Write Only Custom Packets sends it to the tool.
         [Fact]
         public void EditedPacketsSaveLoadAsCustomPacketsAndWrite()
@@ -159,7 +159,23 @@ namespace MelriTec.Tests
                 Assert.Equal(int.Parse(fields) + 1, int.Parse(s.Text("FieldCount2")));
                 Assert.True(int.Parse(s.Text("BitCount2")) > int.Parse(bits));
                 Assert.Equal((int.Parse(s.Text("BitCount2")) / 2.0).ToString("F2"), s.Text("TimeCount2"));
+                Func<string[]> slide = () => s.Ui(() => s.Get<ListBox>("SlidePacketBox").Items.Cast<object>().Select(x => x.ToString()).ToArray());
+                string[] added = slide();
+                int at = Array.LastIndexOf(added, "Accelerometer Y (12-bit)");
+                s.Ui(() => { var b = s.Get<ListBox>("SlidePacketBox"); b.ClearSelected(); b.SelectedIndex = at; });
+                s.Click("ShiftFieldUpButton");
+                Assert.Equal("Accelerometer Y (12-bit)", slide()[at - 1]);
+                s.Click("ShiftFieldDownButton");
+                Assert.Equal(added, slide());
                 Save(s, path);
+                s.Ui(() => { var b = s.Get<ListBox>("SlidePacketBox"); b.ClearSelected(); b.SelectedIndex = at; });
+                s.Click("RemoveFieldButton");
+                Assert.Equal(fields, s.Text("FieldCount2"));
+                s.Ui(() => { var a = s.Get<ListBox>("AvailableFieldsBox"); a.ClearSelected(); a.SetSelected(a.Items.IndexOf("Inclination"), true); });
+                s.Click("AddFieldButton");
+                s.Click("RestoreToDefaultButton");
+                Assert.Equal(bits, s.Text("BitCount2"));
+                Assert.Equal(fields, s.Text("FieldCount2"));
                 Assert.Empty(s.Dialogs);
             }
             Assert.Contains("Override Packet: 8", File.ReadAllText(path));
