@@ -118,6 +118,16 @@ namespace MelriTec.Tests
                 });
                 string before = s.Ui(() => string.Join(";", values.Select(v => v[0] + "=" + s.Get<Control>(v[0]).Text)));
                 Save(s, path);
+                s.Ui(() =>
+                {
+                    foreach (var v in values)
+                    {
+                        var c = s.Get<Control>(v[0]);
+                        if (c is DateTimePicker) c.Text = "00:00:00";
+                        else if (c is ComboBox box && box.DropDownStyle == ComboBoxStyle.DropDownList) box.SelectedIndex = -1;
+                        else c.Text = "";
+                    }
+                });
                 Load(s, path);
                 Assert.Empty(s.Dialogs);
                 Assert.Equal(before, s.Ui(() => string.Join(";", values.Select(v => v[0] + "=" + s.Get<Control>(v[0]).Text))));
