@@ -25,6 +25,8 @@ namespace MelriTec.Tests
         public Func<string, DialogResult> Answer = text => DialogResult.Yes;
         /// <summary>The path that the next Open or Save dialog takes; null cancels it.</summary>
         public string FilePath;
+        /// <summary>Called once, on the UI thread, for any other form that opens beside the main window.</summary>
+        public Action<Form> OnDialog;
         public DipoleForm Form;
         public string StateFile;
         private Process socat;
@@ -143,10 +145,15 @@ namespace MelriTec.Tests
                 for (Control p = c as Control; p != null; p = p.Parent)
                     if (p is TabPage page && page.Parent is TabControl tabs)
                         tabs.SelectedTab = page;
-                if (c is ToolStripItem item) item.PerformClick();
-                else if (c is Button button) button.PerformClick();
-                else if (c is RadioButton radio) radio.Checked = true;
-                else throw new ArgumentException(control);
+                // Mono keeps an exception thrown by a BeginInvoke delegate for EndInvoke, so it is recorded here.
+                try
+                {
+                    if (c is ToolStripItem item) item.PerformClick();
+                    else if (c is Button button) button.PerformClick();
+                    else if (c is RadioButton radio) radio.Checked = true;
+                    else throw new ArgumentException(control);
+                }
+                catch (Exception e) { lock (Dialogs) Dialogs.Add("EXCEPTION: " + e); }
             }));
             Thread.Sleep(300);
         }
@@ -177,7 +184,8 @@ namespace MelriTec.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (f.GetType().Name == "DialogForm" && f.Visible && f.Tag as string != "answered")
+                if (f.GetType().Name == "DialogForm" && f.Visible && f.Tag as string != "answered"
+                    && Flatten(f).OfType<Button>().Any(b => b.Text == "Save" || b.Text == "Open"))
                 {
                     f.Tag = "answered";
                     var all = Flatten(f).ToList();
@@ -185,6 +193,12 @@ namespace MelriTec.Tests
                     FilePath = null;
                     all.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path ?? "";
                     all.OfType<Button>().First(b => path == null ? b.Text == "Cancel" : (b.Text == "Save" || b.Text == "Open")).PerformClick();
+                    continue;
+                }
+                if (f.Visible && f != Form && f.Tag as string != "answered" && !f.GetType().FullName.Contains("MessageBox") && OnDialog != null)
+                {
+                    f.Tag = "answered";
+                    OnDialog(f);
                     continue;
                 }
                 if (!f.GetType().FullName.Contains("MessageBox") || f.Tag as string == "answered") continue;
