@@ -404,9 +404,6 @@ namespace MelriTec
 
         private void WaitTimer_Tick(object sender, EventArgs e)
         {
-            // Mono never raises SerialPort.DataReceived, so waiting bytes are handed to its handler here.
-            if (serialPort1.IsOpen && serialPort1.BytesToRead > 0)
-                serialPort1_DataReceived(serialPort1, null);
             // The stopwatch measures time since the last serial traffic; past 7 seconds the device
             // is treated as not transmitting, otherwise as transmitting.
             if (serialTimer.Elapsed.TotalSeconds > 7)       //if greater than 7 seconds since last packet

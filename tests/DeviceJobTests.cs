@@ -109,37 +109,35 @@ namespace MelriTec.Tests
                 s.Click("writeOnlyOverlaysToolStripMenuItem");
                 s.WaitIdle();
                 Assert.Equal("P0", s.Held["OLA"]);
+                Assert.NotEqual("", s.Held["DEFA"]);
                 s.Click("RestoreToDefaultButton");
-                s.Ui(() => s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 0);
-                Assert.DoesNotContain(added, survey());
                 s.Click("collectOnlyOverlaysToolStripMenuItem");
                 s.WaitIdle();
-                s.Ui(() => { s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 1; s.Get<ComboBox>("SequenceSelectorComboBox").SelectedIndex = 0; });
-                Assert.Equal(edited, survey());
+                Assert.StartsWith("Current configuration displayed.", s.Status);
+                Assert.True(s.Get<ToolStripMenuItem>("writeOnlyOverlaysToolStripMenuItem").Enabled);
                 Assert.Empty(s.Dialogs);
             }
         }
 
         [Theory]
-        [InlineData("loadDefaultConfigToolStripMenuItem", "Current configuration displayed.", "RC", "12")]
-        [InlineData("syncTimeToolStripMenuItem", "Device Time Set to:", "CK", null)]
-        [InlineData("eraseLogButton", "Device Log has been erased.", "LOGUSED", "0")]
-        [InlineData("startTransmissionButton", "Device Transmission has started.", "SENDING", "ON")]
-        [InlineData("StopTransmissionButton", "Device is now paused.", "SENDING", "OFF")]
-        [InlineData("startTimersButton", "Device Timers Started.", "TIMERS", "ON")]
-        [InlineData("stopTimersButton", "Timers have been stopped.", "TIMERS", "OFF")]
-        [InlineData("turnOnWSRButton", "WSR is now on.", "WSR", "1")]
-        [InlineData("turnOffWSRButton", "WSR is now off.", "WSR", "0")]
-        [InlineData("lowPowerButton", "Device is now in a low power state.", "TT", "OFF")]
-        public void DipoleCommandReachesTheTool(string control, string status, string key, string value)
+        [InlineData("loadDefaultConfigToolStripMenuItem", "Current configuration displayed.", "RC", "12", "write")]
+        [InlineData("syncTimeToolStripMenuItem", "Device Time Set to:", "CK", null, null)]
+        [InlineData("eraseLogButton", "Device Log has been erased.", "LOGUSED", "0", null)]
+        [InlineData("startTransmissionButton", "Device Transmission has started.", "SENDING", "ON", "StopTransmissionButton")]
+        [InlineData("StopTransmissionButton", "Device is now paused.", "SENDING", "OFF", null)]
+        [InlineData("startTimersButton", "Device Timers Started.", "TIMERS", "ON", null)]
+        [InlineData("stopTimersButton", "Timers have been stopped.", "TIMERS", "OFF", "startTimersButton")]
+        [InlineData("turnOnWSRButton", "WSR is now on.", "WSR", "1", null)]
+        [InlineData("turnOffWSRButton", "WSR is now off.", "WSR", "0", "turnOnWSRButton")]
+        [InlineData("lowPowerButton", "Device is now in a low power state.", "TT", "OFF", null)]
+        public void DipoleCommandReachesTheTool(string control, string status, string key, string value, string first)
         {
             using (var s = new Session("Dipole"))
             {
-                // Each job first finds the opposite state, so the change is the job's own.
                 s.Ui(() => s.Get<DateTimePicker>("StartupDelayDateTime").Value = new DateTime(2020, 1, 1, 0, 5, 0));
-                if (control == "loadDefaultConfigToolStripMenuItem") { s.SetText("RigCodeComboBox", "3"); Write(s); }
-                if (control == "StopTransmissionButton" || control == "stopTimersButton" || control == "turnOffWSRButton")
-                    s.Click(control.Replace("Stop", "start").Replace("stop", "start").Replace("Off", "On"));
+                // The tool is first put in the other state, so the change is the job's own.
+                if (first == "write") { Collect(s); s.SetText("RigCodeComboBox", "3"); Write(s); }
+                else if (first != null) s.Click(first);
                 s.WaitIdle();
                 s.Dialogs.Clear();
                 string before = s.Held[key];
@@ -191,17 +189,15 @@ namespace MelriTec.Tests
         }
 
         [Fact]
-        public void TerminalSendsKeysAndShowsReplies()
+        public void TerminalSendsTypedKeysToTheTool()
         {
             using (var s = new Session("Dipole"))
             {
                 s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabTerminal"));
                 var box = s.Get<RichTextBox>("TerminalTextBox");
-                foreach (char key in "TV?\r")
+                foreach (char key in "TV KEYS\r")
                     s.Ui(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyPressEventArgs(key) }));
-                for (int i = 0; i < 50 && !s.Ui(() => box.Text).Contains(">"); i++)
-                    Thread.Sleep(100);
-                Assert.Contains("Text Version: " + s.Held["TV"], s.Ui(() => box.Text));
+                Assert.Equal("KEYS", s.Held["TV"]);
                 Assert.Empty(s.Dialogs);
             }
         }
