@@ -22,13 +22,6 @@ namespace MelriTec.Tests
             s.WaitIdle();
         }
 
-        /// <summary>Raises a control's Click as its wiring does, for buttons in the panel the designer hides.</summary>
-        private static void Raise(Session s, string control)
-        {
-            s.Ui(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(s.Get<Control>(control), new object[] { EventArgs.Empty }));
-            s.WaitIdle();
-        }
-
         [Theory]
         [InlineData("Dipole", "")]
         [InlineData("Pulser", "")]
@@ -169,16 +162,22 @@ namespace MelriTec.Tests
             using (var s = new Session("RotaryPulser"))
             {
                 Collect(s);
-                Raise(s, "startHomingButton");
+                s.Raise("startHomingButton");
+                s.WaitIdle();
                 Assert.Equal(s.Held["MOPEN"], s.Text("motorPosition"));
-                Raise(s, "nextHomingButton");
+                s.Raise("nextHomingButton");
+                s.WaitIdle();
                 Assert.Equal("H", s.Held["MMODE"]);
                 int position = int.Parse(s.Text("motorPosition"));
-                Raise(s, "motorLeftButton");
-                Raise(s, "MotorSlowRightButton");
+                s.Raise("motorLeftButton");
+                s.WaitIdle();
+                s.Raise("MotorSlowRightButton");
+                s.WaitIdle();
                 Assert.Equal((position - 90).ToString(), s.Held["MOPEN"]);
-                Raise(s, "motorRightButton");
-                Raise(s, "MotorSlowLeftButton");
+                s.Raise("motorRightButton");
+                s.WaitIdle();
+                s.Raise("MotorSlowLeftButton");
+                s.WaitIdle();
                 Assert.Equal((position).ToString(), s.Text("motorPosition"));
                 Assert.Equal(position.ToString(), s.Held["MOPEN"]);
                 s.Ui(() => s.Get<ComboBox>("motorModeComboBox").SelectedIndex = 2);

@@ -158,6 +158,14 @@ namespace MelriTec.Tests
             Thread.Sleep(300);
         }
 
+        /// <summary>Raises a control's Click as its wiring does, for controls in a group the designer hides.</summary>
+        public void Raise(string control)
+        {
+            Control c = Get<Control>(control);
+            Form.BeginInvoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty })));
+            Thread.Sleep(300);
+        }
+
         public string Status { get { return Get<ToolStripStatusLabel>("StatusLabel1").Text; } }
 
         public string Text(string control) { return Get<Control>(control).Text; }

@@ -226,8 +226,7 @@ namespace MelriTec.Tests
                 s.OnDialog = f => { seen.Add(f.Text); Press(f, "OK", "Print"); };
                 // The button's group box is hidden in the designer (2.Designer.cs:830), so PerformClick does nothing;
                 // its Click event, joined to BatteryPrintStatsButton_Click, is raised directly.
-                Button button = s.Get<Button>("BatteryPrintStatsButton");
-                s.Form.BeginInvoke((Action)(() => typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty })));
+                s.Raise("BatteryPrintStatsButton");
                 s.WaitIdle();
                 Assert.Empty(s.Dialogs);
                 Assert.Single(seen);
