@@ -38,12 +38,11 @@ namespace MelriTec
                 Frequency = FreqComboBox.Text;
 
                 DownlinkDelay = DownlinkDelayComboBox.SelectedIndex;
-                // These delays are built without zero padding, so 1 h 5 min 0 s is stored as
-                // "1:5:0". LogDelay below pads each part, giving "01:05:00" for the same time.
-                DownlinkDelay0 = CustomDL0.Value.Hour + ":" + CustomDL0.Value.Minute + ":" + CustomDL0.Value.Second;
-                DownlinkDelay1 = CustomDL1.Value.Hour + ":" + CustomDL1.Value.Minute + ":" + CustomDL1.Value.Second;
-                DownlinkDelay2 = CustomDL2.Value.Hour + ":" + CustomDL2.Value.Minute + ":" + CustomDL2.Value.Second;
-                DownlinkDelay3 = CustomDL3.Value.Hour + ":" + CustomDL3.Value.Minute + ":" + CustomDL3.Value.Second;
+                // These delays are stored as hh:mm:ss, the pickers' format, as LogDelay below is.
+                DownlinkDelay0 = CustomDL0.Value.ToString("HH:mm:ss");
+                DownlinkDelay1 = CustomDL1.Value.ToString("HH:mm:ss");
+                DownlinkDelay2 = CustomDL2.Value.ToString("HH:mm:ss");
+                DownlinkDelay3 = CustomDL3.Value.ToString("HH:mm:ss");
                 DownlinkDelayOff = DownlinkOffButton.Checked;
                 RepeatPacket3 = RepeatPacket3CheckBox.Checked;
                 
@@ -71,9 +70,9 @@ namespace MelriTec
                 }
 
                 HighPower = HighPowerTextBox.Text;
-                HighPowerDelay = HighPowerDelayDateTime.Value.Hour + ":" + HighPowerDelayDateTime.Value.Minute + ":" + HighPowerDelayDateTime.Value.Second;
+                HighPowerDelay = HighPowerDelayDateTime.Value.ToString("HH:mm:ss");
                 HighPowerDelayOff = HighPowerDelayOffCheckBox.Checked;
-                StartupDelay = StartupDelayDateTime.Value.Hour + ":" + StartupDelayDateTime.Value.Minute + ":" + StartupDelayDateTime.Value.Second;
+                StartupDelay = StartupDelayDateTime.Value.ToString("HH:mm:ss");
                 StartupDelayOff = StartupDelayOffCheckBox.Checked;
 
                 // Pads each part to two digits, so 9:05:03 becomes "09:05:03" rather than "9:5:3".
@@ -155,7 +154,7 @@ namespace MelriTec
                 GammaAveragingTime = GammaAveragingTimeTextBox.Text;
                 // Firmware whose version string contains "2.06" stores a plain count from the text
                 // box. Other versions store an unpadded h:m:s from the time picker.
-                GammaErrorCount = (Version.Contains("2.06")) ? GammaErrorCountBox.Text : GammaErrorCountTextBox.Value.Hour + ":" + GammaErrorCountTextBox.Value.Minute + ":" + GammaErrorCountTextBox.Value.Second;
+                GammaErrorCount = (Version.Contains("2.06")) ? GammaErrorCountBox.Text : GammaErrorCountTextBox.Value.ToString("HH:mm:ss");
                 IgnoreGammaErrors = IgnoreGammaErrorsCheckBox.Checked;
 
                 PressureSensor = PressureSensorSelectComboBox.SelectedIndex;
@@ -167,7 +166,7 @@ namespace MelriTec
 
                 // Uses the same "2.06" rule as GammaErrorCount: a count for 2.06, otherwise an
                 // unpadded h:m:s.
-                DIErrorCount = (Version.Contains("2.06")) ? DIErrorCountBox.Text : DIErrorCountTextBox.Value.Hour + ":" + DIErrorCountTextBox.Value.Minute + ":" + DIErrorCountTextBox.Value.Second;
+                DIErrorCount = (Version.Contains("2.06")) ? DIErrorCountBox.Text : DIErrorCountTextBox.Value.ToString("HH:mm:ss");
                 IgnoreDIErrors = IgnoreDIErrorsCheckBox.Checked;
 
                 CrossoverAngle = CrossoverAngleComboBox.Text;

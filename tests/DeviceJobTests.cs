@@ -104,10 +104,12 @@ namespace MelriTec.Tests
                 Assert.Equal("P0", s.Held["OLA"]);
                 Assert.NotEqual("", s.Held["DEFA"]);
                 s.Click("RestoreToDefaultButton");
+                Assert.DoesNotContain(added, survey());
                 s.Click("collectOnlyOverlaysToolStripMenuItem");
                 s.WaitIdle();
                 Assert.StartsWith("Current configuration displayed.", s.Status);
-                Assert.True(s.Get<ToolStripMenuItem>("writeOnlyOverlaysToolStripMenuItem").Enabled);
+                Assert.Contains(added, survey());
+                Assert.Equal("Custom Packet #s: 0 ", s.Text("CustomPacketLabel"));
                 Assert.Empty(s.Dialogs);
             }
         }
