@@ -1,4 +1,5 @@
 using System;
+using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -190,7 +191,7 @@ namespace MelriTec.Tests
         }
 
         [Fact]
-        public void TerminalSendsTypedKeysToTheTool()
+        public void TerminalSendsTypedKeysAndShowsTheReplies()
         {
             using (var s = new Session("Dipole"))
             {
@@ -199,6 +200,12 @@ namespace MelriTec.Tests
                 foreach (char key in "TV KEYS\r")
                     s.Ui(() => typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyPressEventArgs(key) }));
                 Assert.Equal("KEYS", s.Held["TV"]);
+                // Mono never raises DataReceived; the test raises it from its own thread as the runtime's serial thread does.
+                var port = s.Get<SerialPort>("serialPort1");
+                for (int i = 0; i < 50 && !s.Ui(() => box.Text).Contains("Text Version: KEYS"); i++, Thread.Sleep(100))
+                    if (port.BytesToRead > 0)
+                        typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SerialDataReceivedEventArgs) }, null).Invoke(port, new object[] { null });
+                Assert.Contains("Text Version: KEYS", s.Ui(() => box.Text));
                 Assert.Empty(s.Dialogs);
             }
         }
