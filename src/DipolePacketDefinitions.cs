@@ -106,7 +106,7 @@ namespace MelriTec
             new individualToken("43", "Total Gravitational Field", "Sends 8 bits of Total Grav. Field and 2 bits of parity.", 8, false),
             new individualToken("44", "Total Magnetic Field", "Sends 12 bits of Total Mag. Field and 2 bits of parity.", 12, false),
             new individualToken("45", "Start Delta Magnetometer Roll Calculation", "Starts the calculation for Delta Magnetometer Roll.  Must be called 6 seconds before 'Delta Magnetometer Roll' field. (Must be at least 27 bits previous at 9Hz is the worst case).  No transmitter output.", 0, true),
-            new individualToken("46", "Delta Magnetic Roll", "Sends 5 bits Delta Magnetic Roll and 2 parity bits.", 5, false),
+            new individualToken("46", "Delta Magnetometer Roll", "Sends 5 bits Delta Magnetic Roll and 2 parity bits.", 5, false),
             new individualToken("47", "Dip Angle", "Sends 12 bits dip angle and 2 parity bits.  Data is stored as a signed integer scaled to the range –90 to 90 degrees.", 12, false),
             new individualToken("48", "Near Bit Inclination", "Sends 12 bits of Near Bit inclination and 2 bits of parity.", 12, false),
             new individualToken("49", "Auxiliary Azimuth", "Sends 12 bits of Azimuth from secondary source.", 12, false),
@@ -341,7 +341,7 @@ namespace MelriTec
                     "Read Heading", "Toolface", "Bore Pressure", "Shock Max (8-bit)", "Gamma",
                     "Read Heading", "Toolface", "CRC (8-bit)", "End Packet" };
 
-        public object[] Packet14Tokens = new object[] { "Packet Number + Toolface Type", "Inclination", "Toolface", "Gamma Count 12 Bit", "Azimuth", "Total Gravitational Field", "Total Magnetic Field", "Read Heading", "Toolface", "Gamma Count (12-bit)", "Shut Down & Power", "CRC (8-bit)", "End Packet" };
+        public object[] Packet14Tokens = new object[] { "Packet Number + Toolface Type", "Inclination", "Toolface", "Gamma Count (12-bit)", "Azimuth", "Total Gravitational Field", "Total Magnetic Field", "Read Heading", "Toolface", "Gamma Count (12-bit)", "Shut Down & Power", "CRC (8-bit)", "End Packet" };
         public object[] Packet15Tokens = new object[] { "Return If Rotary Steerable Data", "Packet Number + Toolface Type", "Return If Not Rotating", "Inclination", "Return If Not Rotating", "Gamma", "Return If Not Rotating", "Azimuth", "Return If Not Rotating", "Total Gravitational Field", "Return If Not Rotating", "Total Magnetic Field", "Return If Not Rotating", "Gamma", "Rotary Steerable Diag + Shutdown + Battery", "End Packet" };
 
 

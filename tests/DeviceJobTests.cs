@@ -109,7 +109,7 @@ namespace MelriTec.Tests
                 s.Click("collectOnlyOverlaysToolStripMenuItem");
                 s.WaitIdle();
                 Assert.StartsWith("Current configuration displayed.", s.Status);
-                Assert.Contains(added, survey());
+                Assert.Equal(edited, survey());
                 Assert.Equal("Custom Packet #s: 0 ", s.Text("CustomPacketLabel"));
                 Assert.Empty(s.Dialogs);
             }
