@@ -623,7 +623,7 @@ namespace MelriTec
                         }
                     }
                 }
-                if (CustomPacketLabel.Text.Length == 13)
+                if (CustomPacketLabel.Text.Length == 18)
                     CustomPacketLabel.Text = "Custom Packet #s: None";
 
                 // Refreshes the sequence display from the rebuilt definitions.
@@ -685,7 +685,7 @@ namespace MelriTec
                 }
                    
             }
-            if (CustomPacketLabel.Text.Length == 13)
+            if (CustomPacketLabel.Text.Length == 18)
                 CustomPacketLabel.Text = "Custom Packet #s: None";
                 
             SequenceSelectorComboBox_SelectedIndexChanged(null, null);

@@ -45,6 +45,7 @@ namespace MelriTec.Tests
                 Assert.Equal("28.5", s.Text("Battery1vTextBox"));
                 Assert.Equal(held["LOGUSED"], s.Text("LogRecordsUsedBox").Trim());
                 Assert.Equal("00:01:00", s.Text("StartRotationTimeDateTime"));
+                Assert.Equal("Custom Packet #s: None", s.Text("CustomPacketLabel"));
                 if (kind == "Dipole")
                 {
                     Assert.Equal(held["RC"], s.Text("RigCodeComboBox"));
