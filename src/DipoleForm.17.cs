@@ -153,7 +153,7 @@ namespace MelriTec
                 GammaScaling = GammaScalingComboBox.Text;
                 GammaAveragingTime = GammaAveragingTimeTextBox.Text;
                 // Firmware whose version string contains "2.06" stores a plain count from the text
-                // box. Other versions store an unpadded h:m:s from the time picker.
+                // box. Other versions store hh:mm:ss from the time picker.
                 GammaErrorCount = (Version.Contains("2.06")) ? GammaErrorCountBox.Text : GammaErrorCountTextBox.Value.ToString("HH:mm:ss");
                 IgnoreGammaErrors = IgnoreGammaErrorsCheckBox.Checked;
 
@@ -164,8 +164,8 @@ namespace MelriTec
                 Pressure2Scaling = Pressure2ScalingTextBox.Text;
                 ToolfaceSource = ToolfaceSourceComboBox.SelectedIndex; //0-None, 1-Accel, 2-Gamma, 3-Mag, 4-Accel+Mag
 
-                // Uses the same "2.06" rule as GammaErrorCount: a count for 2.06, otherwise an
-                // unpadded h:m:s.
+                // Uses the same "2.06" rule as GammaErrorCount: a count for 2.06, otherwise
+                // hh:mm:ss.
                 DIErrorCount = (Version.Contains("2.06")) ? DIErrorCountBox.Text : DIErrorCountTextBox.Value.ToString("HH:mm:ss");
                 IgnoreDIErrors = IgnoreDIErrorsCheckBox.Checked;
 
