@@ -597,6 +597,9 @@ namespace MelriTec
 
             if (DipoleDetected)
             {
+                // Mono moves the focus from a field on a removed page to this TabControl, whose OnEnter then
+                // reads a page that is gone; giving it the focus first keeps the window.
+                tabControl1.Focus();
                 if (Mode == ComMode.ShortHopStandard)
                 {
                     my_message = string.Format("Standard Short Hop Dipole Detected.");

@@ -228,8 +228,9 @@ namespace MelriTec
                     OutFile.Write(Output);
 
                     Output = "Transmit Timeout: {0}\r\n\r\n";
+                    // From Value: a picker's Text stays empty until its tab has been shown.
                     Output = string.Format(Output,
-                        TransmitTimeoutPicker.Text);
+                        TransmitTimeoutPicker.Value.ToString("HH:mm:ss"));
                     OutFile.Write(Output);
                     // Overlays
                     string token;
@@ -353,7 +354,7 @@ namespace MelriTec
 
                     Output = string.Format(Output,
                         LogDelayDateTime.Text,
-                        LogDelayNotPulsingDateTime.Text,
+                        LogDelayNotPulsingDateTime.Value.ToString("HH:mm:ss"),
                         VersionTextStringTextBox.Text);
                     OutFile.Write(Output);
 

@@ -46,6 +46,9 @@ namespace MelriTec
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {             
+                // The tab set is rebuilt below: under Mono a focused field on a removed page hands the focus
+                // to this TabControl while its selected page is gone, so it takes the focus first.
+                tabControl1.Focus();
                 string[] words;
                 StreamReader sr;
                 // A StreamReader constructor never returns null, so this test always passes. A

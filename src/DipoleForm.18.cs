@@ -83,9 +83,10 @@ namespace MelriTec
 					SHSettings.ShortHopBaud = "A";
 					SHSettings.Sequence = "1";
 				}
-				SHSettings.QuietTime = SHQuietTimePicker.Text;
+				// The Timers tab's pickers are read from Value: their Text stays empty until the tab has been shown.
+				SHSettings.QuietTime = SHQuietTimePicker.Value.ToString("HH:mm:ss");
 				SHSettings.TerminalTime = SHTerminalTimePicker.Text;
-				SHSettings.StartupDelayTime = SHStartupTimePicker.Text;
+				SHSettings.StartupDelayTime = SHStartupTimePicker.Value.ToString("HH:mm:ss");
 				// The startup delay counts as off only when the picker text is exactly "00:00:00".
 				// Any other text, including a different time format, leaves it on.
 				SHSettings.StartupDelayOff = (SHSettings.StartupDelayTime == "00:00:00");
@@ -95,6 +96,9 @@ namespace MelriTec
 				saveConfigToolStripMenuItem1.Enabled = true;
 				SaveDipoleConfigButton.Enabled = true;
 				writeOnlyOverlaysToolStripMenuItem.Enabled = true;
+				// Under Mono a focused field on a removed page hands the focus to this TabControl while its
+				// selected page is gone; it takes the focus before the pages are cleared.
+				tabControl1.Focus();
 
 				// Each short-hop mode shows a different set of tabs and fields. ShortHopStandard
 				// shows the baud, sequence and terminal-time controls. ShortHop485 shows gamma

@@ -34,9 +34,13 @@ namespace MelriTec.Tests
             {
                 Assert.StartsWith("No Dipole Detected", s.Status);
                 s.StartTool("Pulser", "COM1");
+                s.Dialogs.Clear();
+                s.FocusField();
                 s.Click("reconnectToolStripMenuItem");
                 s.WaitIdle();
                 Assert.Equal("Pulser Detected.", s.Status);
+                Assert.Empty(s.Dialogs);
+                Assert.Equal("tabBasic,tabPulser,tabSensors,tabAdvanced,tabCustomPackets2,tabTerminal", Tabs(s));
             }
         }
     }

@@ -166,6 +166,12 @@ namespace MelriTec.Tests
             Thread.Sleep(300);
         }
 
+        /// <summary>Gives the first editable text box on the shown tab the focus, as a click into it does.</summary>
+        public void FocusField()
+        {
+            Assert.True(Ui(() => Flatten(Get<TabControl>("tabControl1").SelectedTab).OfType<TextBox>().First(t => t.Visible && t.Enabled && !t.ReadOnly).Focus()), "no field took the focus");
+        }
+
         public string Status { get { return Get<ToolStripStatusLabel>("StatusLabel1").Text; } }
 
         public string Text(string control) { return Get<Control>(control).Text; }

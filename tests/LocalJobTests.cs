@@ -52,14 +52,15 @@ namespace MelriTec.Tests
             Assert.True(differ.Count == 0, string.Join("\n", differ));
         }
 
-        // Job 1: settings collected from each kind of tool, saved from the toolbar, load back from File into a
-        // window that detected another kind, with that kind's tabs, and a second save writes the same file.
+        // Job 1: settings collected from each kind of tool, saved from the toolbar (with the pickers of tabs not yet
+        // opened), load back from File into a window that detected another kind and has a field focused, with that
+        // kind's tabs, and a second save writes the same file.
         [Theory]
-        [InlineData("Dipole", "ShortHop", "Dipole", "EM Dipole Configuration File")]
-        [InlineData("Pulser", "Dipole", "Pulser", "Pulser Configuration File")]
-        [InlineData("ShortHop", "Dipole", "ShortHopStandard", "Short Hop Standard Configuration File")]
-        [InlineData("ShortHop485", "Silent", "ShortHop485", "Short Hop 485 Configuration File")]
-        public void SavedFileLoadsBackIntoTheSameSettingsAndKind(string kind, string other, string mode, string header)
+        [InlineData("Dipole", "ShortHop", "Dipole", "EM Dipole Configuration File", "Transmit Timeout: 02:00:00")]
+        [InlineData("Pulser", "Dipole", "Pulser", "Pulser Configuration File", "Log Delay Not Pulsing: 00:05:00")]
+        [InlineData("ShortHop", "Dipole", "ShortHopStandard", "Short Hop Standard Configuration File", "Short Hop Quiet Time:05:00:00|Short Hop Startup Delay:00:00:00")]
+        [InlineData("ShortHop485", "Silent", "ShortHop485", "Short Hop 485 Configuration File", "Short Hop Pause Time:01:30:00")]
+        public void SavedFileLoadsBackIntoTheSameSettingsAndKind(string kind, string other, string mode, string header, string lines)
         {
             string first = NewFile("first-" + kind + ".cfg"), second = NewFile("second-" + kind + ".cfg");
             string tabs;
@@ -72,9 +73,11 @@ namespace MelriTec.Tests
                 Assert.Empty(s.Dialogs);
             }
             Assert.StartsWith(header, File.ReadLines(first).First());
+            Assert.All(lines.Split('|'), l => Assert.Contains(l, File.ReadAllLines(first).Select(x => x.Trim())));
             using (var s = new Session(other))
             {
                 s.Dialogs.Clear(); // a silent line reports its read timeout at start
+                s.FocusField();
                 Load(s, first, "loadConfigToolStripMenuItem");
                 Assert.Empty(s.Dialogs);
                 Assert.Equal(mode, s.Get<object>("Mode").ToString());

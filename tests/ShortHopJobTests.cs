@@ -12,6 +12,7 @@ namespace MelriTec.Tests
         {
             using (var s = new Session(kind))
             {
+                s.FocusField();
                 s.Click("loadConfigToolStripMenuItem1");
                 s.WaitIdle();
                 Assert.Equal("Current Short Hop Configuration Displayed.", s.Status);
@@ -35,7 +36,7 @@ namespace MelriTec.Tests
             }
         }
 
-        /// <summary>Collect (it enables the write), change the tabs, write; a log delay of 900 is cut to 600.</summary>
+        /// <summary>Collect (it enables the write), change the tabs (the Timers tab left unopened), write; a log delay of 900 is cut to 600.</summary>
         [Theory]
         [InlineData("ShortHop")]
         [InlineData("ShortHop485")]
@@ -47,7 +48,6 @@ namespace MelriTec.Tests
                 s.WaitIdle();
                 if (kind == "ShortHop")
                 {
-                    s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabShortHopTimers"));
                     s.SetText("SHQuietTimePicker", "12:30:00");
                     s.SetText("SHStartupTimePicker", "01:15:00");
                 }
@@ -82,6 +82,7 @@ namespace MelriTec.Tests
                 s.SetText("SHLogDelayTextBox", "");
                 s.Click("loadConfigToolStripMenuItem1");
                 s.WaitIdle();
+                s.Ui(() => s.Get<TabControl>("tabControl1").SelectedTab = s.Get<TabPage>("tabShortHopTimers"));
                 Assert.Equal("Both 12.5 600 4800 45", string.Join(" ", s.Text("SHBatteryInUseComboBox"), s.Text("SHBatteryThresholdTextBox"), s.Text("SHLogDelayTextBox"),
                     s.Text("SHNetBaudComboBox"), s.Text("SHRotationThresholdTextBox")));
                 Assert.Equal(kind == "ShortHop" ? "E - 10 Hz / 5.7143 Baud|3 - Test|12:30:00|00:20:00|01:15:00" : "02:45:00|2.5",
