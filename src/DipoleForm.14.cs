@@ -124,11 +124,11 @@ namespace MelriTec
 
                     Output = "Gamma Scaling: {0}\r\nGamma Averaging Time: {1}\r\nGamma Error Count: {2}\r\n\r\n";
                     // The error count is read from a DateTime control and written as its time of
-                    // day, for example 00:00:05.
+                    // day in whole seconds, for example 00:00:05.
                     Output = string.Format(Output,
                         GammaScalingComboBox.Text,
                         GammaAveragingTimeTextBox.Text,
-                        GammaErrorCountTextBox.Value.TimeOfDay);
+                        GammaErrorCountTextBox.Value.ToString("HH:mm:ss"));
                     OutFile.Write(Output);
 
                     Output = "Pressure Sensor: {0}\r\nPressure 1 Offset: {1}\r\nPressure 2 Offset: {2}\r\nPressure 1 Scaling: {3}\r\nPressure 2 Scaling: {4}\r\n\r\n";
@@ -143,7 +143,7 @@ namespace MelriTec
                     Output = "Toolface Source: {0}\r\nDI Error Count: {1}\r\nCrossover Angle Mode: {2}\r\n\r\n";
                     Output = string.Format(Output,
                         ToolfaceSourceComboBox.Text,
-                        DIErrorCountTextBox.Value.TimeOfDay,
+                        DIErrorCountTextBox.Value.ToString("HH:mm:ss"),
                         CrossoverAngleComboBox.Text);
                     OutFile.Write(Output);
 
@@ -375,7 +375,7 @@ namespace MelriTec
                     Output = string.Format(Output,
                         GammaScalingComboBox.Text,
                         GammaAveragingTimeTextBox.Text,
-                        GammaErrorCountTextBox.Value.TimeOfDay);
+                        GammaErrorCountTextBox.Value.ToString("HH:mm:ss"));
                     OutFile.Write(Output);
 
                     Output = "Pressure Sensor: {0}\r\nPressure 1 Offset: {1}\r\nPressure 2 Offset: {2}\r\nPressure 1 Scaling: {3}\r\nPressure 2 Scaling: {4}\r\n\r\n";
@@ -390,7 +390,7 @@ namespace MelriTec
                     Output = "Toolface Source: {0}\r\nDI Error Count: {1}\r\nCrossover Angle Mode: {2}\r\n\r\n";
                     Output = string.Format(Output,
                         ToolfaceSourceComboBox.Text,
-                        DIErrorCountTextBox.Value.TimeOfDay,
+                        DIErrorCountTextBox.Value.ToString("HH:mm:ss"),
                         CrossoverAngleComboBox.Text);
                     OutFile.Write(Output);
 

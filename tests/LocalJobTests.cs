@@ -52,28 +52,30 @@ namespace MelriTec.Tests
             Assert.True(differ.Count == 0, string.Join("\n", differ));
         }
 
-        // Job 1: settings collected from each kind of tool, saved from the toolbar (with the pickers of tabs not yet
-        // opened), load back from File into a window that detected another kind and has a field focused, with that
-        // kind's tabs, and a second save writes the same file.
+        // Job 1: settings collected from each kind of tool (or not, as Save is offered from start), saved from the
+        // toolbar (with the pickers of tabs not yet opened), load back from File into a window that detected another
+        // kind and has a field focused, with that kind's tabs, and a second save writes the same file (after a Collect).
         [Theory]
         [InlineData("Dipole", "ShortHop", "Dipole", "EM Dipole Configuration File", "Transmit Timeout: 02:00:00")]
         [InlineData("Pulser", "Dipole", "Pulser", "Pulser Configuration File", "Log Delay Not Pulsing: 00:05:00")]
         [InlineData("ShortHop", "Dipole", "ShortHopStandard", "Short Hop Standard Configuration File", "Short Hop Quiet Time:05:00:00|Short Hop Startup Delay:00:00:00")]
         [InlineData("ShortHop485", "Silent", "ShortHop485", "Short Hop 485 Configuration File", "Short Hop Pause Time:01:30:00")]
-        public void SavedFileLoadsBackIntoTheSameSettingsAndKind(string kind, string other, string mode, string header, string lines)
+        [InlineData("Dipole", "Pulser", "Dipole", "EM Dipole Configuration File", @"Gamma Error Count: \d\d:\d\d:\d\d|DI Error Count: \d\d:\d\d:\d\d", false)]
+        public void SavedFileLoadsBackIntoTheSameSettingsAndKind(string kind, string other, string mode, string header, string lines, bool collect = true)
         {
             string first = NewFile("first-" + kind + ".cfg"), second = NewFile("second-" + kind + ".cfg");
             string tabs;
             using (var s = new Session(kind))
             {
-                s.Click("loadConfigToolStripMenuItem1");
+                if (collect)
+                    s.Click("loadConfigToolStripMenuItem1");
                 s.WaitIdle();
                 tabs = s.Ui(() => string.Join(",", s.Get<TabControl>("tabControl1").TabPages.Cast<TabPage>().Select(p => p.Name)));
                 Save(s, first);
                 Assert.Empty(s.Dialogs);
             }
             Assert.StartsWith(header, File.ReadLines(first).First());
-            Assert.All(lines.Split('|'), l => Assert.Contains(l, File.ReadAllLines(first).Select(x => x.Trim())));
+            Assert.All(lines.Split('|'), l => Assert.Contains(File.ReadAllLines(first), x => System.Text.RegularExpressions.Regex.IsMatch(x.Trim(), "^" + l + "$")));
             using (var s = new Session(other))
             {
                 s.Dialogs.Clear(); // a silent line reports its read timeout at start
@@ -91,7 +93,8 @@ namespace MelriTec.Tests
             // The stand-in's 485 version holds a ':' and the loader keeps only the text before it (15.cs, Short Hop Version).
             if (kind == "ShortHop485")
                 File.WriteAllLines(first, new[] { "" }.Concat(body.Select(l => l.StartsWith("Short Hop Version:") ? l.Substring(0, l.LastIndexOf(" build")) + " build 10 " : l)));
-            AssertSameBody(first, second);
+            if (collect) // before a Collect the fields are empty, and the window loaded into keeps its own picks
+                AssertSameBody(first, second);
         }
 
         // The save/load rules: each value a user sets is written and comes back into its control ("control=value;...").
