@@ -87,8 +87,8 @@ namespace MelriTec
 				SHSettings.QuietTime = SHQuietTimePicker.Value.ToString("HH:mm:ss");
 				SHSettings.TerminalTime = SHTerminalTimePicker.Text;
 				SHSettings.StartupDelayTime = SHStartupTimePicker.Value.ToString("HH:mm:ss");
-				// The startup delay counts as off only when the picker text is exactly "00:00:00".
-				// Any other text, including a different time format, leaves it on.
+				// The startup delay counts as off only when the picker reads exactly "00:00:00";
+				// any other time leaves it on.
 				SHSettings.StartupDelayOff = (SHSettings.StartupDelayTime == "00:00:00");
 			}
 			else
