@@ -13,4 +13,4 @@ out=$PWD/bin/Debug/net48
 socat PTY,link="$out/COM1",rawer "EXEC:mono $PWD/stubs/tool/bin/Debug/net48/Tool.exe $kind $out/tool-state.txt $*" &
 trap 'kill $! 2>/dev/null' EXIT
 sleep 1
-cd "$out" && LD_PRELOAD=$PWD/../../../stubs/ptyshim.so MONO_IOMAP=all mono MelriTec.exe
+cd "$out" && LD_PRELOAD=$PWD/../../../stubs/ptyshim.so MONO_IOMAP=all MONO_HELP_VIEWER=xchm mono MelriTec.exe

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MelriTec.Tests
 {
-    /// <summary>Jobs that need no tool: config files, the Custom Packets tab, the battery report, tooltips, About, Connection Settings.</summary>
+    /// <summary>Jobs that need no tool: config files, the Custom Packets tab, the battery report, tooltips, About, Config Help, Connection Settings.</summary>
     public class LocalJobTests
     {
         private static IEnumerable<Control> Flatten(Control c)
@@ -249,7 +249,7 @@ namespace MelriTec.Tests
             Assert.Contains("End Joules: 98765", text);
         }
 
-        // Job 5: the toolbar's tooltips button switches the form's tooltips and names the next action; Help > About.
+        // Job 5: the toolbar's tooltips button switches the form's tooltips and names the next action; Help > About and Config Help.
         [Fact]
         public void TooltipsButtonTogglesAndAboutShowsTheVersion()
         {
@@ -267,7 +267,19 @@ namespace MelriTec.Tests
                 s.Click("aboutToolStripMenuItem");
                 for (int i = 0; i < 30 && about == null; i++) System.Threading.Thread.Sleep(100);
                 Assert.Matches(@"(?s)^About: .*Version \d+\.\d+", about);
+
+                // Help > Config Help hands the help file's name to Mono's help viewer, here a recorder.
+                string viewer = Path.Combine(Session.Dir, "viewer.sh"), asked = Path.Combine(Session.Dir, "viewer.txt");
+                File.WriteAllText(viewer, "#!/bin/sh\necho \"$@\" > " + asked + "\n");
+                File.Delete(asked);
+                System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
+                Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
+                s.Click("configHelpToolStripMenuItem");
+                for (int i = 0; i < 30 && !File.Exists(asked); i++) System.Threading.Thread.Sleep(100);
                 Assert.Empty(s.Dialogs);
+                string name = File.ReadAllText(asked).Trim();
+                Assert.Equal("ConfigurationUtility.chm", name);
+                Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name)));
             }
         }
 
