@@ -19,13 +19,25 @@ namespace MelriTec
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
-                // On error or cancel the method returns before the cleanup below, so
-                // CommandBeingSent, the terminal tab and the progress bar keep their in-progress
+                // On error or cancel the sending state is cleared here before returning, so
+                // CommandBeingSent, the terminal tab and the progress bar leave their in-progress
                 // state.
+                CommandBeingSent = false;
+                if (!tabControl1.TabPages.Contains(tabTerminal))
+                {
+                    tabControl1.TabPages.Add(tabTerminal);
+                }
+                ProgressBar1.Visible = false;
                 return;
             }
             else if (e.Cancelled)
             {
+                CommandBeingSent = false;
+                if (!tabControl1.TabPages.Contains(tabTerminal))
+                {
+                    tabControl1.TabPages.Add(tabTerminal);
+                }
+                ProgressBar1.Visible = false;
                 return;
             }
 
