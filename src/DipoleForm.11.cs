@@ -880,10 +880,10 @@ namespace MelriTec
                         {
                             if (splitArray[i].Contains("Quiet Time"))
                             {
-                                splitArray[i + 1].Trim(removeSpaceChar); //since dipole gives it space offset
-                                // The hours piece starts with the space that follows '='. Only the
-                                // char after that space is kept, so this step expects a one-digit
-                                // hour. An empty piece here would throw IndexOutOfRangeException.
+                                splitArray[i + 1] = splitArray[i + 1].Trim(removeSpaceChar); //since dipole gives it space offset
+                                // The trim removes the space that follows '=', so a two-digit hour
+                                // is kept whole. An empty piece here would throw
+                                // IndexOutOfRangeException.
                                 if (splitArray[i + 1][0] == ' ')
                                 {
                                     splitArray[i + 1] = "" + splitArray[i + 1][1];
@@ -983,8 +983,8 @@ namespace MelriTec
                         {
                             if (splitArray[i].Contains("User Terminal Timeout"))
                             {
-                                splitArray[i + 1].Trim(removeSpaceChar); //since dipole gives it space offset
-                                // Same single-digit-hour assumption as in the quiet time parse.
+                                splitArray[i + 1] = splitArray[i + 1].Trim(removeSpaceChar); //since dipole gives it space offset
+                                // Same hour handling as in the quiet time parse.
                                 if (splitArray[i + 1][0] == ' ')
                                 {
                                     splitArray[i + 1] = "" + splitArray[i + 1][1];
@@ -1074,7 +1074,7 @@ namespace MelriTec
                         {
                             if (splitArray[i].Contains("Startup Delay"))
                             {
-                                splitArray[i + 1].Trim(removeSpaceChar); //since dipole gives it space offset
+                                splitArray[i + 1] = splitArray[i + 1].Trim(removeSpaceChar); //since dipole gives it space offset
                                 if (splitArray[i + 1][0] == ' ')
                                 {
                                     splitArray[i + 1] = "" + splitArray[i + 1][1];
