@@ -276,13 +276,14 @@ namespace MelriTec
                 num_attempts++;
             }
 
-            // A failed erase is reported here, but progress still goes to 100%. RunWorkerCompleted
-            // then shows the "erased" status anyway, because no error or cancellation is raised.
+            // A failed erase is reported here, and progress still goes to 100%. RunWorkerCompleted
+            // reads the result to decide whether to show the "erased" status.
             if (!my_log_erased)
             {
                 MessageBox.Show("Device communication error.  Please try again.", "Error!");
             }
 
+            e.Result = my_log_erased;
 
             percent_complete = 100;
             worker.ReportProgress(percent_complete);
@@ -306,10 +307,17 @@ namespace MelriTec
                 return;
             }
 
-            StatusLabel1.Text = string.Format("Device Log has been erased.");
-            // LogRecordsUsed is shown as it stands. Nothing in this handler re-reads it from the
-            // tool.
-            LogRecordsUsedBox.Text = LogRecordsUsed;
+            if (e.Result is bool && (bool)e.Result)
+            {
+                StatusLabel1.Text = string.Format("Device Log has been erased.");
+                // LogRecordsUsed is shown as it stands. Nothing in this handler re-reads it from the
+                // tool.
+                LogRecordsUsedBox.Text = LogRecordsUsed;
+            }
+            else
+            {
+                StatusLabel1.Text = string.Format("Device Log was not erased.");
+            }
 
             CommandBeingSent = false;
             // WaitTimer is turned back on only once the worker is done.
@@ -1030,8 +1038,11 @@ namespace MelriTec
                 captureStreamWriter.Flush();
                 my_strings = my_buffer.Split(my_seperators);
                 n = 0;
-                // Mode is forced to Dipole on every attempt, whatever device was detected before.
-                Mode = ComMode.Dipole;
+                // Mode falls back to Dipole only when no device has been detected before.
+                if (!DipoleDetected)
+                {
+                    Mode = ComMode.Dipole;
+                }
                 // The last three pieces of the split reply are never examined.
                 while (n < my_strings.Length - 3)
                 {

@@ -113,6 +113,9 @@ namespace MelriTec.Tests
                 s.WaitIdle();
                 Assert.Equal("Device is now paused.", s.Status);
                 Assert.Equal("OFF", s.Held["SENDING"]);
+                s.Click("loadConfigToolStripMenuItem1");
+                s.WaitIdle();
+                Assert.Equal("Current Short Hop Configuration Displayed.", s.Status);
                 Assert.Equal(new[] { "Really delete?", "Really delete?" }, s.Dialogs);
             }
         }
