@@ -859,10 +859,13 @@ namespace MelriTec
 			if (CustomPacketSelectorComboBox.SelectedIndex >= 0)
 			{
 				this.CustomPacketListBox.Items.Clear();
-				// Only the list box is reloaded from the defaults. myPacketDefinitions keeps its
-				// previous entries until another edit copies the list back into it.
+				// The list box is reloaded from the defaults, and myPacketDefinitions receives a
+				// fresh copy of it.
 				this.CustomPacketListBox.Items.AddRange(DefaultPacketDefinitions.Packets[this.CustomPacketSelectorComboBox.SelectedIndex]);
+				this.myPacketDefinitions.Packets[this.CustomPacketSelectorComboBox.SelectedIndex] = new object[this.CustomPacketListBox.Items.Count];
+				this.CustomPacketListBox.Items.CopyTo(this.myPacketDefinitions.Packets[this.CustomPacketSelectorComboBox.SelectedIndex], 0);
 			}
+			UpdateByteCount();
 		}
 
 		private void CustomPacketSelectorComboBox_SelectedIndexChanged(object sender, EventArgs e)
