@@ -273,6 +273,10 @@ namespace MelriTec
             {
                 // Opens the file in append mode, so capturing again to the same file adds a new
                 // timestamped section and keeps what is already there.
+                if (captureStreamWriter != null)
+                {
+                    captureStreamWriter.Close();
+                }
                 if ((captureStreamWriter = new System.IO.StreamWriter(m_CaptureFileDialog.FileName, true ) ) != null)
                 {
                     // Uses hh, which is the 12-hour clock with no AM/PM marker, so morning and
@@ -738,16 +742,19 @@ namespace MelriTec
                     MessageBox.Show("Error displaying custom packet", "Error!");
                 }
 
-                // Guesses the packet type from the names of the first two fields. This needs at
-                // least two items in the list, or Items[1] throws.
-                if (CustomPacketListBox.Items[0].ToString().Contains("Survey") || CustomPacketListBox.Items[1].ToString().Contains("Survey"))
-                { packetTypeComboBox.SelectedIndex = 0; }
-                else if (CustomPacketListBox.Items[0].ToString().Contains("Slide") || CustomPacketListBox.Items[1].ToString().Contains("Slide"))
-                { packetTypeComboBox.SelectedIndex = 1; }
-                else if (CustomPacketListBox.Items[0].ToString().Contains("Rotate") || CustomPacketListBox.Items[1].ToString().Contains("Rotate"))
-                { packetTypeComboBox.SelectedIndex = 2; }
-                else if (CustomPacketListBox.Items[0].ToString().Contains("Quiet") || CustomPacketListBox.Items[1].ToString().Contains("Quiet"))
-                { packetTypeComboBox.SelectedIndex = 3; }
+                // Guesses the packet type from the names of the first two fields. It is skipped
+                // when the list has fewer than two items.
+                if (CustomPacketListBox.Items.Count >= 2)
+                {
+                    if (CustomPacketListBox.Items[0].ToString().Contains("Survey") || CustomPacketListBox.Items[1].ToString().Contains("Survey"))
+                    { packetTypeComboBox.SelectedIndex = 0; }
+                    else if (CustomPacketListBox.Items[0].ToString().Contains("Slide") || CustomPacketListBox.Items[1].ToString().Contains("Slide"))
+                    { packetTypeComboBox.SelectedIndex = 1; }
+                    else if (CustomPacketListBox.Items[0].ToString().Contains("Rotate") || CustomPacketListBox.Items[1].ToString().Contains("Rotate"))
+                    { packetTypeComboBox.SelectedIndex = 2; }
+                    else if (CustomPacketListBox.Items[0].ToString().Contains("Quiet") || CustomPacketListBox.Items[1].ToString().Contains("Quiet"))
+                    { packetTypeComboBox.SelectedIndex = 3; }
+                }
             }
         }
 
