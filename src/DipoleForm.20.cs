@@ -57,7 +57,7 @@ namespace MelriTec
             {
                 // The log erase goes ahead after confirmation, and the busy flag is set before the
                 // worker starts.
-                if (!CommandBeingSent || CommandBeingSent)
+                if (!CommandBeingSent)
                 {
                     // The flag is set and WaitTimer is stopped before the worker runs, so no other
                     // command handler starts a second job on the link. RunWorkerAsync throws if
@@ -760,9 +760,10 @@ namespace MelriTec
             int t = 0;
             if (!CommandBeingSent)
             {
-                // Convert.ToInt32 throws if the position text is not an integer. The text box is
+                // Nothing is sent if the position text is not an integer. The text box is
                 // updated before the device replies. Coarse steps are 100 and fine steps are 10.
-                t = Convert.ToInt32(this.motorPosition.Text);
+                if (!int.TryParse(this.motorPosition.Text, out t))
+                    return;
                 t -= 100;
                 // "{0:d}" writes the integer in plain decimal, so -100 is sent as "MOPEN -100".
                 motorCommand = String.Format("MOPEN {0:d}\r\n", t);
@@ -784,7 +785,8 @@ namespace MelriTec
             int t = 0;
             if (!CommandBeingSent)
             {
-                t = Convert.ToInt32(this.motorPosition.Text);
+                if (!int.TryParse(this.motorPosition.Text, out t))
+                    return;
                 t += 100;
                 motorCommand = String.Format("MOPEN {0:d}\r\n", t);
                 this.ValidationKey = "Motor Open Position";
@@ -803,7 +805,8 @@ namespace MelriTec
             int t = 0;
             if (!CommandBeingSent)
             {
-                t = Convert.ToInt32(this.motorPosition.Text);
+                if (!int.TryParse(this.motorPosition.Text, out t))
+                    return;
                 t -= 10;
                 motorCommand = String.Format("MOPEN {0:d}\r\n", t);
                 this.ValidationKey = "Motor Open Position";
@@ -822,7 +825,8 @@ namespace MelriTec
             int t = 0;
             if (!CommandBeingSent)
             {
-                t = Convert.ToInt32(this.motorPosition.Text);
+                if (!int.TryParse(this.motorPosition.Text, out t))
+                    return;
                 t += 10;
                 motorCommand = String.Format("MOPEN {0:d}\r\n", t);
                 this.ValidationKey = "Motor Open Position";
@@ -893,9 +897,14 @@ namespace MelriTec
 
         private void startHomingButton_Click(object sender, EventArgs e)
         {
+            if (CommandBeingSent)
+            {
+                MessageBox.Show("Please wait a few seconds and try again.", "Device is Busy", MessageBoxButtons.OK);
+                return;
+            }
             this.nextHomingButton.Visible = true;
             this.startHomingButton.Visible = false;
-            // Homing does not check the busy flag; it sets it straight away.
+            // Homing checks the busy flag, then sets it straight away.
             CommandBeingSent = true;
             this.goHome = true;
             // The sign of the duty depends on negateHoming. The next button flips it, so the
