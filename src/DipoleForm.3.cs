@@ -639,13 +639,13 @@ namespace MelriTec
                         // already consumed by the Split.
                         lines[i + 1] = lines[i + 1].Trim(trimChars);            //trim off the spaces and \n  
 
-                        // Only the first two characters after trimming are compared, so a reply
-                        // value of 5 must arrive as "05" or "5" followed by a separator; a
-                        // single-character reply makes Substring throw, and a non-numeric pair
-                        // makes Convert.ToInt32 throw, neither of which is caught here.
-                        strRead = lines[i + 1].Substring(0, 2);
+                        // All leading digits after trimming are compared, whatever their count,
+                        // so "5", "05" and "120" are all read as numbers; a reply that does not
+                        // start with a digit simply does not match.
+                        strRead = new string(lines[i + 1].TakeWhile(char.IsDigit).ToArray());
+                        int replyValue;
                         
-                        if(validationInt == Convert.ToInt32(strRead))
+                        if(int.TryParse(strRead, out replyValue) && validationInt == replyValue)
                         {
                             return true;
                         }
