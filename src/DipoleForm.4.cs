@@ -294,10 +294,10 @@ namespace MelriTec
                         rxfromport = null;
                     }
                     
-                    // The batch form counts as accepted unless the reply contains "Command Not
-                    // Found". Only when it is accepted does the overlay block below run; otherwise
-                    // control goes to the one-command-at-a-time path.
-                    if (!rxfromport.Contains("Command Not Found"))
+                    // The batch form counts as accepted when a reply was read and it does not
+                    // contain "Command Not Found". Only when it is accepted does the overlay block
+                    // below run; otherwise control goes to the one-command-at-a-time path.
+                    if (rxfromport != null && !rxfromport.Contains("Command Not Found"))
                     {
                         Version207 = true;
                         worker.ReportProgress(75);
@@ -2913,10 +2913,11 @@ namespace MelriTec
                                     result = 0;
                                     if (Overlays[i].NewDefinition != null)
                                     {
-                                        // Unlike the overlay pass above, only the n*2+5 length
+                                        // As in the overlay pass above, the n*2+5 or n*2+6 length
                                         // stops the repeat. With three two-char entries (6 + 6 =
-                                        // 12), the loop runs all 5 passes and shows the error box.
+                                        // 12), one pass reaches the length and the loop stops.
                                         while ((cmd.Length != (Overlays[i].NewDefinition.Length * 2 + 5)) && 
+                                                 (cmd.Length != Overlays[i].NewDefinition.Length * 2 + 6) && 
                                                      (result < 5))
                                         {
                                             for (int j2 = 0; j2 < Overlays[i].NewDefinition.Length; j2++)
