@@ -52,9 +52,9 @@ namespace MelriTec
                     double x, y;
 
                     // Scale starting Ah by the starting voltage to get starting Joules
-                    x = System.Convert.ToDouble(Bat1StartingAmpHrsTextBox.Text) * 360 * lsStartingVoltageBat1;
+                    x = System.Convert.ToDouble(Bat1StartingAmpHrsTextBox.Text) * 3600 * lsStartingVoltageBat1;
                     Bat1StartingJoulesTextBox.Text = x.ToString();
-                    x = System.Convert.ToDouble(Bat2StartingAmpHrsTextBox.Text) * 360 * lsStartingVoltageBat2;
+                    x = System.Convert.ToDouble(Bat2StartingAmpHrsTextBox.Text) * 3600 * lsStartingVoltageBat2;
                     Bat2StartingJoulesTextBox.Text = x.ToString();
 
                     Bat1JoulesUsedTextBox.Text = joulesUsedBat1.ToString();
@@ -73,10 +73,10 @@ namespace MelriTec
                     Bat2EndJoulesTextBox.Text = y.ToString(); //  Ending Joules
 
                     //Set final Ah
-                    x /= 360 * lsEndingVoltageBat1;
+                    x /= 3600 * lsEndingVoltageBat1;
                     Bat1EndAmpHrsTextBox.Text = x.ToString();
 
-                    y /= 360 * lsEndingVoltageBat2;
+                    y /= 3600 * lsEndingVoltageBat2;
                     Bat2EndAmpHrsTextBox.Text = y.ToString();
                 }
                 catch (Exception error2)
@@ -681,11 +681,10 @@ namespace MelriTec
                         if (split[counter1].Contains("Records Used"))
                         {
                             split[counter1 + 1] = split[counter1 + 1].Trim(splitCharsTrim);
-                            // Only the first character of the count is kept, so the value tested
-                            // is always a single digit. "12" becomes "1" and passes. An empty
-                            // token makes Substring throw, and a non-digit makes ToInt32 throw.
-                            // Either exception ends the worker with e.Error set.
-                            split[counter1 + 1] = split[counter1 + 1].Substring(0, 1);
+                            // Only the part of the count before its first space is kept, so
+                            // "12" stays "12" and fails the check. An empty or non-numeric
+                            // token makes ToInt32 throw, which ends the worker with e.Error set.
+                            split[counter1 + 1] = split[counter1 + 1].Split(' ')[0];
                             if (System.Convert.ToInt32(split[counter1 + 1]) < 10)
                             {
                                 working = true;
@@ -714,6 +713,7 @@ namespace MelriTec
             {
                 System.Windows.Forms.MessageBox.Show("Device communication error.  Please try again.", "Error!");
             }
+            e.Result = working;
             progress = 100;
             worker.ReportProgress(progress);
             return;
@@ -735,9 +735,16 @@ namespace MelriTec
             }
             else
             {
-                string s = String.Format("Device Log has been erased.");
-                StatusLabel1.Text = s;
-                LogRecordsUsedBox.Text = LogRecordsUsed;
+                if (e.Result is bool && (bool)e.Result)
+                {
+                    string s = String.Format("Device Log has been erased.");
+                    StatusLabel1.Text = s;
+                    LogRecordsUsedBox.Text = LogRecordsUsed;
+                }
+                else
+                {
+                    StatusLabel1.Text = "Device Log was not erased.";
+                }
                 CommandBeingSent = false;
                 WaitTimer.Enabled = true;
                 ProgressBar1.Visible = false;
@@ -793,10 +800,11 @@ namespace MelriTec
                     Array.Clear(readArray, 0, chunkSize * 5);
                     serialPort1.Read(readArray, 0, chunkSize * 5);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-                    // A failed read ends the worker silently, with no log and no message.
-                    return;
+                    // A failed read is logged and ends the worker with e.Error set.
+                    Logger.Log.Error(ex);
+                    throw;
                 }
                 split1 = new String(readArray);
                 captureStreamWriter.Write(readArray);
@@ -840,6 +848,13 @@ namespace MelriTec
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
+                CommandBeingSent = false;
+                WaitTimer.Enabled = true;
+                if (!tabControl1.TabPages.Contains(tabTerminal))
+                {
+                    tabControl1.TabPages.Add(tabTerminal);
+                }
+                ProgressBar1.Visible = false;
             }
             else if (e.Cancelled)
             {

@@ -148,6 +148,20 @@ namespace MelriTec.Tests
         }
 
         [Fact]
+        public void EraseAndStartOnASilentLineAreNotReportedDone()
+        {
+            using (var s = new Session("Silent"))
+            {
+                s.Click("eraseLogButton");
+                s.WaitIdle();
+                Assert.Equal("Device Log was not erased.", s.Status);
+                s.Click("startTransmissionButton");
+                s.WaitIdle();
+                Assert.DoesNotContain("has started", s.Status);
+            }
+        }
+
+        [Fact]
         public void StartTimersWithNoStartupDelayIsRefused()
         {
             using (var s = new Session("Dipole"))
