@@ -1353,10 +1353,10 @@ namespace MelriTec
                             index += 9;
                             strArray[lineIndex] = strArray[lineIndex].Substring(index);
                             index = strArray[lineIndex].IndexOf(' ');
-                            // If no space follows the value, IndexOf returns -1 and Substring
-                            // throws. That aborts the read through the outer catch, after every
-                            // earlier field has already been stored.
-                            strArray[lineIndex] = strArray[lineIndex].Substring(0, index);
+                            // If no space follows the value, IndexOf returns -1 and the rest of
+                            // the field is kept whole as the value.
+                            if (index >= 0)
+                                strArray[lineIndex] = strArray[lineIndex].Substring(0, index);
                         }
                         strArray[lineIndex] = strArray[lineIndex].Trim(delims1);
                         SHSettings.LogDelay = strArray[lineIndex];
