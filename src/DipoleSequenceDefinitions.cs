@@ -280,7 +280,7 @@ namespace MelriTec
             for (int seqIndex = 0; seqIndex < Sequences[seqNumber].Length; seqIndex++)
             {
                 string code = (string)Sequences[seqNumber][seqIndex];
-                if (code.Contains("C"))
+                if (code.Length > 1 && code[0] == 'C')
                 {
                     Sequences[seqNumber][seqIndex] = newPacketString;
                     return true;
@@ -355,7 +355,7 @@ namespace MelriTec
             for (int seqIndex = 0; seqIndex < Sequences[seqNumber].Length; seqIndex++)
             {
                 code = (string)Sequences[seqNumber][seqIndex];
-                if (code.Contains("C")||code.Contains("D0"))
+                if (code.StartsWith("C")||code.Contains("D0"))
                 {
                     rotatePacketCount++;
                     rotatePackets[rotatePacketCount] = seqIndex;

@@ -20,6 +20,19 @@ namespace MelriTec.Tests
             Assert.Equal((int)expected, DipoleSequenceDefinitions.GetBaseSequenceType(sequence));
         }
 
+        // An edit replaces the code that the matching Get reads, and no other.
+        [Fact]
+        public void SurveyAndRotateEditsChangeOnlyTheCodeThatIsRead()
+        {
+            var dipole = new DipoleSequenceDefinitions(true);
+            Assert.True(dipole.SetSurveyPacket(0, 2));
+            Assert.Equal(2, dipole.GetSurveyPacket(0));
+            Assert.Equal("0C", dipole.Sequences[0][3]);
+            var pulser = new DipoleSequenceDefinitions(false);
+            Assert.False(pulser.SetRotatePacket(0, 5));
+            Assert.Equal("AC", pulser.Sequences[0][5]);
+        }
+
         [Fact]
         public void EmptySequenceHasNoType()
         {
