@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 
@@ -340,7 +341,7 @@ namespace MelriTec
         //----------------------------------------------------------------------
         private void PressureCalibrationStep2Button_Click (object sender, EventArgs e)
         {
-            String Command = String.Format("PS1={0}\r\n", PressureCalibrationStep2TextBox.Text);
+            String Command = String.Format(CultureInfo.InvariantCulture, "PS1={0}\r\n", Convert.ToDouble(PressureCalibrationStep2TextBox.Text));
             InterFormCommunicationCallback(Command);
             PressureCalibrationStep2Button.Enabled = false;
             // Enabling step 3's box leaves its button disabled until the box holds a parsable
@@ -355,9 +356,9 @@ namespace MelriTec
         //----------------------------------------------------------------------
         private void PressureCalibrationStep3Button_Click (object sender, EventArgs e)
         {
-            // This builds the second sensor's command from the raw box text in the same way, so
+            // This builds the second sensor's command from the parsed box value in the same way, so
             // entering 30 sends "PS2=30\r\n".
-            String Command = String.Format("PS2={0}\r\n", PressureCalibrationStep3TextBox.Text);
+            String Command = String.Format(CultureInfo.InvariantCulture, "PS2={0}\r\n", Convert.ToDouble(PressureCalibrationStep3TextBox.Text));
             InterFormCommunicationCallback(Command);
             PressureCalibrationStep3Button.Enabled = false;
             // After this step every Calibrate button and text box is disabled, and only OK and
