@@ -90,7 +90,7 @@ namespace MelriTec.Tests
                 s.WaitIdle();
             }
             string[] body = Body(first);
-            // The stand-in's 485 version holds a ':' and the loader keeps only the text before it (15.cs, Short Hop Version).
+            // The stand-in's 485 version holds a ':' and the loader keeps only the text before it (DipoleForm.LoadConfig.cs, Short Hop Version).
             if (kind == "ShortHop485")
                 File.WriteAllLines(first, new[] { "" }.Concat(body.Select(l => l.StartsWith("Short Hop Version:") ? l.Substring(0, l.LastIndexOf(" build")) + " build 10 " : l)));
             if (collect) // before a Collect the fields are empty, and the window loaded into keeps its own picks

@@ -39,7 +39,7 @@ namespace MelriTec.Stubs
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         const string Slots = "ABCDEFGHIJKLMNOP";
 
-        // Keys of the "get all" reply, in order (CDE before CDF, whose parse depends on it: 6.cs:218-1060).
+        // Keys of the "get all" reply, in order (CDE before CDF, whose parse depends on it: DipoleForm.DipoleReader.cs:218-1060).
         static readonly string[] GetAllKeys = ("API AVG B BT BTS CDE CDF CDP CDR CDS LD LA LT0 LT1 LT2 LT3 LTI PL PLH " +
             "QRS RC RE SPR SPI SYS WSR PX TF TX DAR RM RQ RT DRD RRD GRD TFXO NBE NBL NBM NB QSS TT POF1 POF2 PR " +
             "PS1 PS2 GS GSN WP WS HOME BR MCUR MGEAR MWID MDUTY MGAIN MGAP MMODE MSTL MVIB TSUR TSAM LDQ MOPEN").Split(' ');
@@ -74,7 +74,7 @@ namespace MelriTec.Stubs
             kind == "Pulser" ? "Mud Pulser Main-E 2.08c" :
             kind == "RotaryPulser" ? "Rotary Pulser Main-E 2.08c" :
             kind == "ShortHop" ? "ShortHop v3.1" :
-            "ShortHop Dipole 485 v2.1 build 10:42:07";   // 9.cs:134 joins this token with the next two
+            "ShortHop Dipole 485 v2.1 build 10:42:07";   // DipoleForm.ShortHopReader.cs:134 joins this token with the next two
 
         public void Run()
         {
@@ -89,7 +89,7 @@ namespace MelriTec.Stubs
 
         // ---- line assembly ------------------------------------------------------------------
 
-        // One read of stdin. A single byte is a key typed in the terminal tab (19.cs:55), which reads
+        // One read of stdin. A single byte is a key typed in the terminal tab (DipoleForm.TerminalAndOverlays.cs:55), which reads
         // one echoed char back; longer chunks are whole commands and get no echo. All commands of one
         // chunk are answered in one write, because the program reads once per write.
         void Feed(byte[] buffer, int n)
@@ -204,11 +204,11 @@ namespace MelriTec.Stubs
                     if (!erase) break;
                     Set("LOGUSED", "0");
                     return R("Log Erased");
-                case "CK":   // clock sync (14.cs:663); the program never reads this reply, so none is sent
+                case "CK":   // clock sync (DipoleForm.SaveConfig.cs:663); the program never reads this reply, so none is sent
                     if (arg == null) return R("Clock: " + Get("CK"));
                     Set("CK", arg);
                     return "";
-                case "~CLOSE":   // end of detection (12.cs:571); never read, so silent
+                case "~CLOSE":   // end of detection (DipoleForm.ShortHopJobsAndDetection.cs:571); never read, so silent
                     return "";
             }
             bool assign = line.IndexOf('=') > 0;   // "ws = " is a (failed) set, not a query
@@ -228,7 +228,7 @@ namespace MelriTec.Stubs
                 case "SET":
                     if (arg == null) { batchNext = true; return noSet ? R("Command Not Found") : R("Enter settings, end with ~"); }
                     if (noSet) return R("Command Not Found");
-                    var p = arg.Split(' ');   // "set TFXO n" (firmware 2.07k1, 4.cs:277)
+                    var p = arg.Split(' ');   // "set TFXO n" (firmware 2.07k1, DipoleForm.DipoleWriter.cs:277)
                     Set(Key(p[0].ToUpperInvariant()), p.Length > 1 ? p[1] : "");
                     return Reply(Key(p[0].ToUpperInvariant()));
                 case "~":
@@ -273,7 +273,7 @@ namespace MelriTec.Stubs
                 case "WX":
                     Set("TIMERS", "OFF");
                     return R("Stopping timers");
-                case "PO" when !ask:           // pressure calibration step 1 (8.cs:112): offsets = readings now
+                case "PO" when !ask:           // pressure calibration step 1 (DipoleForm.DeviceJobs.cs:112): offsets = readings now
                     Set("POF1", "14.2");
                     Set("POF2", "14.0");
                     return R($"Pl Off: {Get("POF1")} / {Get("POF2")}");
@@ -281,7 +281,7 @@ namespace MelriTec.Stubs
                 case "PS2" when arg != null:
                     Set(up, Shortest((Number(arg) / 1000).ToString(Inv)));
                     return R("Using New Settings", $"Scale1: {Get("PS1")}, Scale2: {Get("PS2")}");
-                case "GCAL" when Pulser:       // the reader waits for >= 10 bytes after its first 500 ms (6.cs:151)
+                case "GCAL" when Pulser:       // the reader waits for >= 10 bytes after its first 500 ms (DipoleForm.DipoleReader.cs:151)
                     new Thread(() => { Thread.Sleep(1500); Send("GCAL complete\r\n>"); }) { IsBackground = true }.Start();
                     return "GCAL started\r\n";
                 case "MMODE" when arg != null:
@@ -299,7 +299,7 @@ namespace MelriTec.Stubs
             return Reply(key);
         }
 
-        // The line after SET: space-separated KEY=VALUE pairs (4.cs:96-250).
+        // The line after SET: space-separated KEY=VALUE pairs (DipoleForm.DipoleWriter.cs:96-250).
         string Batch(string line)
         {
             if (noSet) return R("Command Not Found");
@@ -333,7 +333,7 @@ namespace MelriTec.Stubs
             int i = letter == null ? -1 : Slots.IndexOf(char.ToUpperInvariant(letter[0]));
             if (i < 0 || name.Length > 4) return null;
             string S = Slots[i].ToString();
-            if (def == null) return R($"{S}: {Get("DEF" + S)}");   // the reader takes the token after "X:" (6.cs:1744, 6404)
+            if (def == null) return R($"{S}: {Get("DEF" + S)}");   // the reader takes the token after "X:" (DipoleForm.DipoleReader.cs:1744, 6404)
             def = def.Trim('"');
             slotType[i] = name.StartsWith("sop") ? 'S' : 'P';
             Set("DEF" + S, def);
@@ -349,7 +349,7 @@ namespace MelriTec.Stubs
         static string Describe(string ol) =>
             ol == "X" ? "unassigned" : (ol.StartsWith("S") ? "Sequence " : "Packet ") + ol.Substring(1);
 
-        // 6.cs:1633 and 6292: the type or "unassigned" sits exactly two tokens after " Overlay".
+        // DipoleForm.DipoleReader.cs:1633 and 6292: the type or "unassigned" sits exactly two tokens after " Overlay".
         string OverlayList() =>
             R(Slots.Select(L => $"{L}: Overlay\r\n{Describe(Get("OL" + L))}").ToArray());
 
@@ -363,13 +363,13 @@ namespace MelriTec.Stubs
                     return R("Serial Number: 12345");
                 case "QT":
                     if (arg != null) Set("QT", Hms(arg));
-                    return R("Quiet Time =" + Get("QT"));   // no space after '=' (11.cs:881)
+                    return R("Quiet Time =" + Get("QT"));   // no space after '=' (DipoleForm.ShortHopWriter.cs:881)
                 case "TT":
                     if (arg != null) Set("TT", Hms(arg));
                     return R("User Terminal Timeout =" + Get("TT"));
                 case "WS":
                     if (arg != null) Set("WS", arg.ToUpperInvariant() == "OFF" ? "00:00:00" : Hms(arg));
-                    // The writer needs the time after a set (11.cs:1075); the reader takes OFF (9.cs:278).
+                    // The writer needs the time after a set (DipoleForm.ShortHopWriter.cs:1075); the reader takes OFF (DipoleForm.ShortHopReader.cs:278).
                     if (arg == null && !assign && Get("WS") == "00:00:00") return R("Startup Delay OFF");
                     return R("Startup Delay =" + Get("WS"));
                 case "BAUD":
@@ -434,7 +434,7 @@ namespace MelriTec.Stubs
                 case "LD" when arg != null:
                     Set("LD", arg);
                     return R($"Logging Interval Set to {arg} seconds");
-                case "L":   // 9.cs:1299
+                case "L":   // DipoleForm.ShortHopReader.cs:1299
                     int used = Int("LOGUSED"), total = Int("LOGTOTAL");
                     return R("32 Byte Records, Logging Memory: 524288", $"{used} Used, Unused: {total - used} /{total} total",
                         $"Logging Interval {Get("LD")} seconds");
@@ -481,7 +481,7 @@ namespace MelriTec.Stubs
                 case "QRS": return R($"Quiet Repeat: {v}");
                 case "RC": return R($"Rig Code: {v}");
                 case "RE": return R($"Pulse during rotation ({v})");
-                case "RM": case "RT": case "RQ":   // Stop must come last (4.cs:1719, 6.cs:4837)
+                case "RM": case "RT": case "RQ":   // Stop must come last (DipoleForm.DipoleWriter.cs:1719, DipoleForm.DipoleReader.cs:4837)
                     return R($"Minimum Rotation Rate: {Get("RM")}", $"Minimum Start Rotation Time: {Get("RT")}",
                         $"Minimum Stop Rotation Time: {Get("RQ")}");
                 case "SPR": return R($"Survey packet repeat value: {v}");
@@ -492,7 +492,7 @@ namespace MelriTec.Stubs
                     return R(v == "360" ? "Always send Magnetic toolface" : v == "0" ? "Always send Gravitational toolface" : $"Crossover Angle set to {v} degrees");
                 case "TT": return R($"Transmit Timeout: {v}");
                 case "TX": return R("Temperature sensor in use = " + (v == "1" ? "DI" : "Local"));
-                case "WP": case "WS":   // "OFF" as text would break the parse (6.cs:2712), so off reads 00:00:00
+                case "WP": case "WS":   // "OFF" as text would break the parse (DipoleForm.DipoleReader.cs:2712), so off reads 00:00:00
                     return R("Startup Delay: " + OnTime("WS"), "High Power Delay: " + OnTime("WP"));
                 case "WSR": return R("Startup after rotation = " + (v == "1" ? "ON" : "OFF"));
                 case "TV": return R($"Text Version: {v}");
@@ -515,7 +515,7 @@ namespace MelriTec.Stubs
 
         string OnTime(string key) => Get(key) == "OFF" ? "00:00:00" : Get(key);
 
-        // LT? (6.cs:2325): "disabled", or the delay of the selected slot.
+        // LT? (DipoleForm.DipoleReader.cs:2325): "disabled", or the delay of the selected slot.
         string LtReply()
         {
             int lti = Int("LTI");
@@ -533,7 +533,7 @@ namespace MelriTec.Stubs
             return lines.ToArray();
         }
 
-        // The "s" reply (6.cs:1320-1565): the radio-modem line before the TX CPU line ("Modem"
+        // The "s" reply (DipoleForm.DipoleReader.cs:1320-1565): the radio-modem line before the TX CPU line ("Modem"
         // matches both), the DI value longer than its label, no quotes.
         string Status() => R(VersionLine, "Radio Modem Version: 3.02", "TX CPU Version: 1.15",
             "DI String: 1.05 build 2019-01-01", "Gamma String Version: 2.01", "Version String: " + Get("TV"),
@@ -606,7 +606,7 @@ namespace MelriTec.Stubs
             dirty = true;
         }
 
-        // One held form per setting, whichever way the program wrote it (4.cs batch and single paths).
+        // One held form per setting, whichever way the program wrote it (DipoleForm.DipoleWriter.cs batch and single paths).
         static string Normalise(string key, string v)
         {
             string u = v.ToUpperInvariant();
