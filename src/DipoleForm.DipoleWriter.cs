@@ -44,7 +44,7 @@ namespace MelriTec
             char[] delims1 = { ':', '/', '>', '\r', '\n', '=', ',' };
             // Trimmed from a value token so that a leading space or a trailing line break does not
             // spoil a string compare.
-            char[] mrplus = { ' ', '\r', '\n' };
+            char[] trimChars = { ' ', '\r', '\n' };
             float resultF;
             int tval, tval1, tval2, i2;
             // Only the first byte is ever written below, so each use sends a single carriage
@@ -892,12 +892,12 @@ namespace MelriTec
                                 // the entered texts exactly as strings.
                                 if (stuff[i2].Contains("Low Power Level") || stuff[i2].Contains("Normal Power Level"))
                                 {
-                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                     tval = stuff[i2+1].IndexOf(' ');
                                     if (tval > 0)
                                         stuff[i2 + 1] = stuff[i2 + 1].Substring(0, tval);
 
-                                    stuff[i2 + 2] = stuff[i2 + 2].Trim(mrplus);
+                                    stuff[i2 + 2] = stuff[i2 + 2].Trim(trimChars);
                                     tval = stuff[i2+2].IndexOf(' ');
                                     if (tval > 0)
                                         stuff[i2 + 2] = stuff[i2 + 2].Substring(0, tval);
@@ -1018,7 +1018,7 @@ namespace MelriTec
                             {
                                 if (stuff[i2].Contains("power increase"))
                                 {
-                                    stuff[i2] = stuff[i2].Trim(mrplus);
+                                    stuff[i2] = stuff[i2].Trim(trimChars);
                                     // The value is read from two chars past '=' up to '%', so "...
                                     // = 5.00%" yields "5.00". It is compared as text with
                                     // PowerIncrease, so "5" does not match "5.00".
@@ -1704,21 +1704,21 @@ namespace MelriTec
                                 // the reply.
                                 if (stuff[i2].Contains("Minimum Rotation Rate"))
                                 {
-                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                     if (MinRotationRate == stuff[i2 + 1])
                                         MinRotFlag = true;
                                     i2++;
                                 }
                                 else if (stuff[i2].Contains("Minimum Start Rotation Time"))
                                 {
-                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                     if (tval1 == Convert.ToInt32(stuff[i2 + 1]))
                                         MinStartFlag = true;
                                     i2++;
                                 }
                                 else if (stuff[i2].Contains("Minimum Stop Rotation Time"))
                                 {
-                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                    stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                     if (tval2 == Convert.ToInt32(stuff[i2 + 1]))
                                         NoFlag = true;
                                     i2 = stuff.Length;
@@ -1790,7 +1790,7 @@ namespace MelriTec
                         {
                             if (stuff[i2].Contains("packet repeat value"))
                             {
-                                stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                 // Only the first char of the reply value is compared, so the
                                 // setting must be a single character to ever match.
                                 cmd = stuff[i2 + 1].Substring(0, 1);
@@ -1848,7 +1848,7 @@ namespace MelriTec
                         {
                             if (stuff[i2].Contains("packet insert value"))
                             {
-                                stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                 cmd = stuff[i2 + 1].Substring(0, 1);
                                 if (SurveyPacketInsert == cmd)
                                     NoFlag = true;
@@ -1961,7 +1961,7 @@ namespace MelriTec
                         {
                             if (stuff[i2].Contains("Gamma Prescale"))
                             {
-                                stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                 // Only the first digit of the prescale is compared. A GammaScaling
                                 // that is not a number never matches.
                                 cmd = stuff[i2 + 1].Substring(0, 1);
@@ -2024,7 +2024,7 @@ namespace MelriTec
                         {
                             if (stuff[i2].Contains("Gamma Averaged over"))
                             {
-                                stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                 // The averaging value is the text before the first space in the
                                 // reply. If that token has no space, cmd still holds the command
                                 // just sent and is compared instead.
@@ -2592,7 +2592,7 @@ namespace MelriTec
                         {
                             if (stuff[i2].Contains("BAUD") || stuff[i2].Contains("Baud"))
                             {
-                                stuff[i2 + 1] = stuff[i2 + 1].Trim(mrplus);
+                                stuff[i2 + 1] = stuff[i2 + 1].Trim(trimChars);
                                 tval = stuff[i2 + 1].IndexOf(' ');
                                 if (tval > 0)
                                 {
@@ -2697,7 +2697,7 @@ namespace MelriTec
                                         NoFlag = true;
                                 }
 
-                                stuff[i2] = stuff[i2].Trim(mrplus);
+                                stuff[i2] = stuff[i2].Trim(trimChars);
                                 // "(Threshold" is 10 chars, so +11 starts one char after it. The
                                 // length (tval1 - 1) - tval drops the char just before ')', so
                                 // "(Threshold 3.5V)" yields "3.5". A threshold within 0.1 of
@@ -2772,7 +2772,7 @@ namespace MelriTec
                             // within 0.1.
                             if (stuff[i2].Contains("(Threshold") || stuff[i2].Contains("Threshold"))
                             {
-                                stuff[i2] = stuff[i2].Trim(mrplus);
+                                stuff[i2] = stuff[i2].Trim(trimChars);
                                 tval = stuff[i2].IndexOf("(Threshold") + 11;
                                 tval1 = stuff[i2].IndexOf(')');
                                 if ((tval > 0) && (tval1 > 0))
@@ -2840,7 +2840,7 @@ namespace MelriTec
                         {
                             if (stuff[i2].Contains("Shutdown Battery"))
                             {
-                                stuff[i2] = stuff[i2].Trim(mrplus);
+                                stuff[i2] = stuff[i2].Trim(trimChars);
                                 tval = stuff[i2].IndexOf('=');
                                 if (tval > 0)
                                 {
@@ -3053,7 +3053,7 @@ namespace MelriTec
                         {
                             if (stuff[i2].Contains("Dipole"))
                             {
-                                stuff[i2] = stuff[i2].Trim(mrplus);
+                                stuff[i2] = stuff[i2].Trim(trimChars);
                                 NoFlag = true;
                                 i2 = stuff.Length;
                             }
