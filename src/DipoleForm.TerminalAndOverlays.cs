@@ -334,25 +334,25 @@ namespace MelriTec
         public void batteryPrintDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             string strToPrint = "EM Dipole Battery Report\r\n\r\n";
-            float linesPerPage = 0;
+            float lineHeight = 0;
             float yPos = 0;
 
             Font lsFont = new Font("Courier New", 14);
-            linesPerPage = lsFont.GetHeight();
+            lineHeight = lsFont.GetHeight();
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
             strToPrint = String.Format("Generated: {0:MM/dd/yyyy} {0:hh:mm:ss}\r\n", DateTime.Now);
             // The header is spaced by the 14 pt height. The sections below take the spacing of the
             // font they switch to.
-            yPos = yPos + linesPerPage * 2.0f;
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
             // Section 1: SerialNumber, Starting Joules, Used Joules, End Joules
             strToPrint = "Battery 1\r\n";
 
             lsFont = new Font("Courier New", 12);
-            linesPerPage = lsFont.GetHeight();
-            yPos = yPos + linesPerPage * 2.0f;
+            lineHeight = lsFont.GetHeight();
+            yPos = yPos + lineHeight * 2.0f;
 
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
@@ -360,21 +360,21 @@ namespace MelriTec
             strToPrint = String.Format("Serial Number: {0}\r\n", Bat1SerialNumberTextBox.Text);
 
             lsFont = new Font("Courier New", 10);
-            linesPerPage = lsFont.GetHeight();
-            yPos = yPos + linesPerPage * 2.0f;
+            lineHeight = lsFont.GetHeight();
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
 
             strToPrint = String.Format("Starting Joules: {0}\r\n", Bat1StartingJoulesTextBox.Text);
-            yPos = yPos + linesPerPage * 2.0f;
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
             strToPrint = String.Format("Used Joules: {0}\r\n", Bat1JoulesUsedTextBox.Text);
-            yPos = yPos + linesPerPage * 2.0f;
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
             strToPrint = String.Format("End Joules: {0}\r\n\r\n", Bat1EndJoulesTextBox.Text);
-            yPos = yPos + linesPerPage * 2.0f;
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
 
@@ -382,29 +382,29 @@ namespace MelriTec
             strToPrint = "Battery 2\r\n";
 
             lsFont = new Font("Courier New", 12);
-            linesPerPage = lsFont.GetHeight();
-            yPos = yPos + linesPerPage * 2.0f;
+            lineHeight = lsFont.GetHeight();
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
 
             strToPrint = String.Format("Serial Number: {0}\r\n", Bat2SerialNumberTextBox.Text);
 
             lsFont = new Font("Courier New", 10);
-            linesPerPage = lsFont.GetHeight();
-            yPos = yPos + linesPerPage * 2.0f;
+            lineHeight = lsFont.GetHeight();
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
 
             strToPrint = String.Format("Starting Joules: {0}\r\n", Bat2StartingJoulesTextBox.Text);
-            yPos = yPos + linesPerPage * 2.0f;
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
             strToPrint = String.Format("Used Joules: {0}\r\n", Bat2JoulesUsedTextBox.Text);
-            yPos = yPos + linesPerPage * 2.0f;
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
 
             strToPrint = String.Format("End Joules: {0}\r\n\r\n", Bat2EndJoulesTextBox.Text);
-            yPos = yPos + linesPerPage * 2.0f;
+            yPos = yPos + lineHeight * 2.0f;
             e.Graphics.DrawString(strToPrint, lsFont, System.Drawing.Brushes.Black, 0, yPos);
         }
 
