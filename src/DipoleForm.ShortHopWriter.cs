@@ -13,7 +13,7 @@ namespace MelriTec
 {
     public partial class DipoleForm : System.Windows.Forms.Form
     {
-        #region EXISTING_SOURCE
+        #region Short Hop Writer
         //-----------------------------------------------------------------------------------------------------
         public void ShortHopWriter_DoWork(object sender, DoWorkEventArgs e)
         {
