@@ -19,33 +19,18 @@ namespace MelriTec
             if (e.Error != null)
             {
                 MessageBox.Show(e.Error.Message);
-                // On error or cancel the sending state is cleared here before returning, so
-                // CommandBeingSent, the terminal tab and the progress bar leave their in-progress
-                // state.
-                CommandBeingSent = false;
-                if (!tabControl1.TabPages.Contains(tabTerminal))
-                {
-                    tabControl1.TabPages.Add(tabTerminal);
-                }
-                ProgressBar1.Visible = false;
-                return;
             }
-            else if (e.Cancelled)
+            else if (!e.Cancelled)
             {
-                CommandBeingSent = false;
-                if (!tabControl1.TabPages.Contains(tabTerminal))
-                {
-                    tabControl1.TabPages.Add(tabTerminal);
-                }
-                ProgressBar1.Visible = false;
-                return;
+                string progressMessage;
+                progressMessage = string.Format("Current Short Hop Configuration Displayed.");
+                StatusLabel1.Text = progressMessage;
+                SHSyncInternalDataStructure(false);
             }
 
-            string progressMessage;
-            progressMessage = string.Format("Current Short Hop Configuration Displayed.");
-            StatusLabel1.Text = progressMessage;
+            // On error or cancel too, CommandBeingSent, the terminal tab and the progress bar
+            // leave their in-progress state.
             CommandBeingSent = false;
-            SHSyncInternalDataStructure(false);
             // Contains check keeps a repeat completion from adding the terminal tab twice.
             if (!tabControl1.TabPages.Contains(tabTerminal))
             {
