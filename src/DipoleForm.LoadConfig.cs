@@ -40,12 +40,12 @@ namespace MelriTec
             openFileDialog1.FilterIndex = 2;
             openFileDialog1.RestoreDirectory = true;
             openFileDialog1.AddExtension = true;
-            // Mode is cleared before the dialog is shown, so cancelling it still leaves Mode as
-            // NotSet.
-            Mode = ComMode.NotSet; 
-
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {             
+                // Mode is cleared only for a full load, so cancelling the dialog or loading
+                // overlays only keeps the detected tool's mode.
+                if (!OnlyOverlays)
+                    Mode = ComMode.NotSet;
                 // The tab set is rebuilt below: under Mono a focused field on a removed page hands the focus
                 // to this TabControl while its selected page is gone, so it takes the focus first.
                 tabControl1.Focus();
@@ -369,15 +369,15 @@ namespace MelriTec
                                         }
                                     }
                                     // The upper bound is Length - 1, so the last of the 16 slots
-                                    // is never copied. Packet overlays are stored by slot index,
-                                    // and every other type resets that slot to a copy of the
-                                    // default sequence.
+                                    // is never copied. Packet overlays are stored under their base
+                                    // packet number, as in the full load, and every other type
+                                    // resets that slot to a copy of the default sequence.
                                     for (int i = 0; i < Overlays.Length - 1; i++)
                                     {
                                         if (Overlays[i].Type == Overlay.OverlayType.Packet)
                                         {
-                                            myPacketDefinitions.Packets[i] = new object[Overlays[i].NewDefinition.Length];
-                                            Overlays[i].NewDefinition.CopyTo(myPacketDefinitions.Packets[i], 0);
+                                            myPacketDefinitions.Packets[Overlays[i].BasedOffNumber] = new object[Overlays[i].NewDefinition.Length];
+                                            Overlays[i].NewDefinition.CopyTo(myPacketDefinitions.Packets[Overlays[i].BasedOffNumber], 0);
                                         }
                                         else
                                         {

@@ -573,7 +573,7 @@ namespace MelriTec
                     TransmitTimeoutOffCheckBox.Checked = true;
                 else
                     TransmitTimeoutOffCheckBox.Checked = false;
-                TransmitTimeoutPicker.Value = DateTime.ParseExact(TransmitTimeout, "hh:mm:ss", null);
+                TransmitTimeoutPicker.Value = DateTime.ParseExact(TransmitTimeout, "HH:mm:ss", null);
 
 
                 // Tracks which packet numbers an overlay has replaced, so the default-copy branch

@@ -126,8 +126,8 @@ namespace MelriTec
             new individualToken("57", "Transmission Power", "Sends 6 bits of current transmission power and 2 bits of parity.", 6, false),
             new individualToken("58", "Gamma", "Sends 9 bits of Gamma Counts per second and 2 bits of parity.", 9, false),
             new individualToken("59", "Shock Max (8-bit)", "Sends 8 bits of Shock from Gamma ShockX(4) + ShockY(4), and 2 bits parity.", 8, false),
-            new individualToken("5A", "Flow Indicator (5-bits)", "Sends 8 bits of flow activity (from the head) and 2 bits parity.  Flow activity is reported in 1/5 gee units.", 8, false),
-            new individualToken("5B", "Flow Indicator (8-bits)", "Sends 5 bits of flow activity (from the head) and 2 bits parity.  Flow activity is in gees, with values in excess of 31 gees reported as 31 gees.", 5, false),
+            new individualToken("5A", "Flow Indicator (8-bits)", "Sends 8 bits of flow activity (from the head) and 2 bits parity.  Flow activity is reported in 1/5 gee units.", 8, false),
+            new individualToken("5B", "Flow Indicator (5-bits)", "Sends 5 bits of flow activity (from the head) and 2 bits parity.  Flow activity is in gees, with values in excess of 31 gees reported as 31 gees.", 5, false),
             new individualToken("5C", "Near Bit Gamma Total", "Sends 9 bits of Near Bit Gamma Counts per second and 2 bits of parity.", 9, false),
             new individualToken("5D", "Near Bit Gamma Up", "Sends 9 bits of Near Bit UP Gamma Counts per second and 2 bits of parity.", 9, false),
             new individualToken("5E", "Near Bit Gamma Down", "Sends 9 bits of Near Bit DOWN Gamma Counts per second and 2 bits of parity.", 9, false),
@@ -342,7 +342,7 @@ namespace MelriTec
                     "Read Heading", "Toolface", "CRC (8-bit)", "End Packet" };
 
         public object[] Packet14Tokens = new object[] { "Packet Number + Toolface Type", "Inclination", "Toolface", "Gamma Count (12-bit)", "Azimuth", "Total Gravitational Field", "Total Magnetic Field", "Read Heading", "Toolface", "Gamma Count (12-bit)", "Shut Down & Power", "CRC (8-bit)", "End Packet" };
-        public object[] Packet15Tokens = new object[] { "Return If Rotary Steerable Data", "Packet Number + Toolface Type", "Return If Not Rotating", "Inclination", "Return If Not Rotating", "Gamma", "Return If Not Rotating", "Azimuth", "Return If Not Rotating", "Total Gravitational Field", "Return If Not Rotating", "Total Magnetic Field", "Return If Not Rotating", "Gamma", "Rotary Steerable Diag + Shutdown + Battery", "End Packet" };
+        public object[] Packet15Tokens = new object[] { "Return If Rotary Steerable", "Packet Number + Toolface Type", "Return If Not Rotating", "Inclination", "Return If Not Rotating", "Gamma", "Return If Not Rotating", "Azimuth", "Return If Not Rotating", "Total Gravitational Field", "Return If Not Rotating", "Total Magnetic Field", "Return If Not Rotating", "Gamma", "Rotary Steerable Diag + Shutdown + Battery", "End Packet" };
 
 
         /// <summary>

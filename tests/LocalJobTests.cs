@@ -101,7 +101,7 @@ namespace MelriTec.Tests
         [Theory]
         [InlineData("Pulser", "EncodingStateComboBox=3: 1.5 Baud;PulserBaudRateComboBox=0.625;RadioModemTextBox=3.10;ToolfaceSourceComboBox=Directional Sensor Only;LogDelayDateTime=01:02:03")]
         [InlineData("Pulser", "EncodingStateComboBox=2: 0.625 Baud;PulserBaudRateComboBox=0.75")]
-        [InlineData("Dipole", "EncodingStateComboBox=Chirp;ToolfaceSourceComboBox=Directional Sensor Only;LogDelayDateTime=01:02:03")]
+        [InlineData("Dipole", "EncodingStateComboBox=Chirp;ToolfaceSourceComboBox=Directional Sensor Only;LogDelayDateTime=01:02:03;TransmitTimeoutPicker=13:30:00")]
         [InlineData("ShortHop", "SHPressure1TextBox=21.5;SHPressure2TextBox=22.5;SHP1OffsetTextBox=0.7;SHP2ScalingTextBox=1.2;SHTimePicker=10:20:30;SHQuietTimePicker=00:03:00")]
         [InlineData("ShortHop485", "SHSerialNumberTextBox=777;SHGammaScalingTextBox=2.5;SHHeadingDataComboBox=1;SHPressure1TextBox=21.5")]
         public void EachSavedValueLoadsBack(string kind, string settings)
@@ -187,20 +187,25 @@ namespace MelriTec.Tests
                 s.Ui(() => { var b = s.Get<ListBox>("SlidePacketBox"); b.ClearSelected(); b.SelectedIndex = at; });
                 s.Click("RemoveFieldButton");
                 Assert.Equal(fields, s.Text("FieldCount2"));
-                s.Ui(() => { var a = s.Get<ListBox>("AvailableFieldsBox"); a.ClearSelected(); a.SetSelected(a.Items.IndexOf("Inclination"), true); });
+                s.Ui(() => { var a = s.Get<ListBox>("AvailableFieldsBox"); a.ClearSelected(); a.SetSelected(a.Items.IndexOf("Flow Indicator (5-bits)"), true); });
                 s.Click("AddFieldButton");
+                Assert.Equal(int.Parse(bits) + 5 + 2, int.Parse(s.Text("BitCount2")));
                 s.Click("RestoreToDefaultButton");
                 Assert.Equal(bits, s.Text("BitCount2"));
                 Assert.Equal(fields, s.Text("FieldCount2"));
                 Assert.Empty(s.Dialogs);
             }
             Assert.Contains("Override Packet: 8", File.ReadAllText(path));
+            // The override is moved to overlay A, as a file may hold it: it still replaces packet 8 alone.
+            string file = File.ReadAllText(path), packet = System.Text.RegularExpressions.Regex.Match(file, @"Override Packet: 8\r\n\w+").Value;
+            File.WriteAllText(path, file.Replace(packet, "Unassigned").Replace("Overlay A Definition\r\nUnassigned", "Overlay A Definition\r\n" + packet));
             using (var s = new Session("Dipole"))
             {
                 Assert.False(s.Ui(() => s.Get<ToolStripMenuItem>("writeOnlyOverlaysToolStripMenuItem").Enabled));
                 Load(s, path, "loadOnlyOverlaysToolStripMenuItem");
                 Assert.Empty(s.Dialogs);
                 Assert.Contains("8", s.Text("CustomPacketLabel"));
+                Assert.Equal(new DipolePacketDefinitions(true).Packets[0], s.Get<DipolePacketDefinitions>("myPacketDefinitions").Packets[0]);
                 Assert.True(s.Ui(() => s.Get<ToolStripMenuItem>("writeOnlyOverlaysToolStripMenuItem").Enabled));
                 s.Click("writeOnlyOverlaysToolStripMenuItem");
                 s.WaitIdle();

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace MelriTec.Tests
@@ -31,6 +32,16 @@ namespace MelriTec.Tests
             var pulser = new DipoleSequenceDefinitions(false);
             Assert.False(pulser.SetRotatePacket(0, 5));
             Assert.Equal("AC", pulser.Sequences[0][5]);
+        }
+
+        // The default layouts name fields of their own table, so each field has its tool tip and its code.
+        [Fact]
+        public void DefaultLayoutsNameFieldsOfTheirTable()
+        {
+            foreach (bool dipole in new[] { true, false })
+                Assert.All(new DipolePacketDefinitions(dipole).Packets.SelectMany(p => p).Where(n => (string)n != "UNUSED"), n => Assert.NotEqual("", DipolePacketDefinitions.GetToolTip((string)n)));
+            var pulser = new PulserPacketDefinitions();
+            Assert.All(new[] { 4, 5, 6, 15 }.SelectMany(i => pulser.Packets[i]).Where(n => !((string)n).EndsWith("Packet Start")), n => Assert.NotEqual("", PulserPacketDefinitions.GetToolTip((string)n)));
         }
 
         [Fact]

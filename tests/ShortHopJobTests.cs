@@ -12,6 +12,8 @@ namespace MelriTec.Tests
         {
             using (var s = new Session(kind))
             {
+                s.FilePath = null; // a cancelled Load keeps the detected kind
+                s.Click("LoadConfigButton");
                 s.FocusField();
                 s.Click("loadConfigToolStripMenuItem1");
                 s.WaitIdle();
